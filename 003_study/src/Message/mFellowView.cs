@@ -1,0 +1,61 @@
+namespace study.Message
+{
+    using BAT3Lp9jUUJ1;
+    using studyBLL.command;
+    using studyBLL;
+    using studyWeb.Control;
+    using System;
+    using System.Data;
+    using System.Runtime.CompilerServices;
+    using System.Text;
+    using System.Web;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+
+    public class mFellowView : pageWeb
+    {
+        // Methods
+        private void BindFriendInvites(int userId)
+        {
+            DataSet friendInviteInfo = z_friend.getFriendInviteInfo(userId);
+            StringBuilder builder = new StringBuilder();
+            if (friendInviteInfo.Tables[0].Rows.Count > 0)
+            {
+                foreach (DataTable table in friendInviteInfo.Tables)
+                {
+                    foreach (DataRow row in table.Rows)
+                    {
+                        builder.Append(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgAXwBtAHIAJwAgAGkAZAA9ACcAbQBlAHMAcwBhAGcAZQA0ADcAMAA3ADYAMAAyADgAMAAnAD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgANAAnAD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAbAA1ADAAXwBzACcAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ACAANgA4AHAAeAA7ACAAaABlAGkAZwBoAHQAOgAgADUANgBwAHgAJwA+AA=="));
+                        builder.Append(string.Concat(new string[] {
+                            BAT3Lp9jUUJ1.a.AGcE8stsp4("PABhACAAaAByAGUAZgA9ACcALgAuAC8AVQBzAGUAcgAvAHUATQBhAGkAbgAuAGEAcwBwAHgAPwB1AEkAZAA9AA=="), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBJAGQA")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("JwAgAHQAaQB0AGwAZQA9ACcA"), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBOAGEAbQBlAA==")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("JwA+ADwAaQBtAGcAIABzAHIAYwA9ACcA"), studyBLL.command.pageWeb.userPath, row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBJAG0AZwBNAGkAbgA=")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("JwAgAHcAaQBkAHQAaAA9ACcANQAwACcAIABoAGUAaQBnAGgAdAA9ACcANQAwACcAIAAvAD4APAAvAGEAPgA8AC8AZABpAHYAPgA=")
+                         }));
+                        builder.Append(string.Concat(new string[] {
+                            BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAaQB2AD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgAXwBtAHIAMgAnAD4APABhACAAaAByAGUAZgA9ACcALgAuAC8AVQBzAGUAcgAvAHUATQBhAGkAbgAuAGEAcwBwAHgAPwB1AEkAZAA9AA=="), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBJAGQA")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("JwAgACAAdABpAHQAbABlAD0AJwA="), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBOAGEAbQBlAA==")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("JwA+AA=="), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBOAGEAbQBlAA==")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGEAPgA8AGIAcgAgAC8APgA8AHMAcABhAG4AIABjAGwAYQBzAHMAPQAnAGMAOQAnAD4A"), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("aQBEAGEAdABlAFQAaQBtAGUA")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAHMAcABhAG4APgA8AGIAcgAgAC8APgA8AGEAIABoAHIAZQBmAD0AJwAjACMAIwAnACAAbwBuAGMAbABpAGMAawA9AHMAZQB0AEYAZQBsAGwAbwB3ACgAJwA="), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBOAGEAbQBlAA==")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("JwAsAA=="), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBJAGQA")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("LAAxACwA"), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("aQBJAGQA")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("KQA+AAxUD2E8AC8AYQA+ACYAbgBiAHMAcAA7ACYAbgBiAHMAcAA7ACYAbgBiAHMAcAA7ACYAbgBiAHMAcAA7ADwAYQAgAGgAcgBlAGYAPQAnACMAIwAjACcAIABvAG4AYwBsAGkAYwBrAD0AcwBlAHQARgBlAGwAbABvAHcAKAAnAA=="), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBOAGEAbQBlAA==")].ToString(),
+                            BAT3Lp9jUUJ1.a.AGcE8stsp4("JwAsAA=="), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBJAGQA")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("LAAyACwA"), row[BAT3Lp9jUUJ1.a.AGcE8stsp4("aQBJAGQA")].ToString(), BAT3Lp9jUUJ1.a.AGcE8stsp4("KQA+ANJi3X48AC8AYQA+ADwAZABpAHYAIABjAGwAYQBzAHMAPQAnAGQAeAB4AF8AbQByADMAJwA+ACYAbgBiAHMAcAA7ADwALwBkAGkAdgA+AA==")
+                         }));
+                        builder.Append(BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAaQB2AD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgAXwBtAHIANAAnACAAcwB0AHkAbABlAD0AJwB3AGkAZAB0AGgAOgAgADUAMAAwAHAAeAA7ACAAYwBvAGwAbwByADoAIAAjADAAMAAwADAAMAAwADsAJwA+AA==") + row[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBDAG8AbgB0AGUAbgB0AA==")].ToString() + BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAaQB2AD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAYwAnAD4APAAvAGQAaQB2AD4APAAvAGQAaQB2AD4A"));
+                    }
+                }
+            }
+            else
+            {
+                builder.Append(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgAXwBtAHIAJwAgAGkAZAA9ACcAbQBlAHMAcwBhAGcAZQA0ADcAMAA3ADYAMAAyADgAMAAnAD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgANAAnAD4AgmbgZfeLQmw8AC8AZABpAHYAPgA8AC8AZABpAHYAPgA="));
+            }
+            this.strText = builder.ToString();
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!base.IsPostBack)
+            {
+                this.BindFriendInvites(UId);
+            }
+        }
+
+        // Fields
+        protected HtmlInputHidden bgMsgs;
+        protected HtmlForm form1;
+        protected studyWeb.Control.Page pages;
+        public string strText = "";
+    }
+}

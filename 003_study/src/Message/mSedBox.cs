@@ -1,0 +1,57 @@
+namespace study.Message
+{
+    using BAT3Lp9jUUJ1;
+    using studyBLL.command;
+    using studyBLL;
+    using studyWeb.Control;
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+
+    public class mSedBox : pageWeb
+    {
+        // Methods
+        private void DeleteMessage(int messageId)
+        {
+            if (z_message.deleSendMess(messageId) > 0)
+            {
+                this.bgMsgs.Value = BAT3Lp9jUUJ1.a.AGcE8stsp4("iG1vYCBSZJYQYp9S");
+            }
+        }
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!base.IsPostBack)
+            {
+                if (base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cABhAGcAZQA=")] != null)
+                {
+                    pageIndex = int.Parse(studyBLL.command.util.getRequestValue(BAT3Lp9jUUJ1.a.AGcE8stsp4("cABhAGcAZQA=")));
+                }
+                if (base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBJAGQA")] != null)
+                {
+                    this.DeleteMessage(int.Parse(studyBLL.command.util.getRequestValue(BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBJAGQA"))));
+                }
+                this.BindSentMessages(UId, pageIndex, pageSize, ref recordCount);
+            }
+        }
+
+        private void BindSentMessages(int userId, int currentPage, int size, ref int total)
+        {
+            this.strText = studyBLL.z_message.getMymessageSend(userId, currentPage, size, ref total);
+            if (total > size)
+            {
+                this.pages.showPage(total, currentPage, size, BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBTAGUAbgBkAEIAbwB4AC4AYQBzAHAAeAA="), "");
+            }
+        }
+
+        // Fields
+        protected HtmlInputHidden bgMsgs;
+        protected HtmlForm form1;
+        protected studyWeb.Control.Page pages;
+        private int pageIndex = 0;
+        private int pageSize = 10;
+        private int recordCount = 0;
+        public string strText = "";
+    }
+}

@@ -1,0 +1,113 @@
+#undef DEBUG
+#undef TRACE
+namespace study.SysAdmin {
+    using System.Data;
+    using System.Text;
+    
+    
+    public class aRoleSet : studyBLL.command.sysWeb {
+        
+        protected System.Web.UI.HtmlControls.HtmlForm form2;
+        
+        protected System.Web.UI.HtmlControls.HtmlGenericControl bgTitle;
+        
+        public System.Text.StringBuilder builder;
+        
+        private static int roleType;
+        
+        private string pageTitle = "学生权限设定";
+        
+        protected void Page_Load(object sender, System.EventArgs e) {
+            this.builder = this.ShowMenus();
+            string ridValue;
+            DataTable menuTable;
+            int i;
+            string checkValue;
+            string[] items;
+            bool result;
+            string[] pair;
+            if ((false == string.IsNullOrEmpty(this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA")]))) {
+                ridValue = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA")];
+                if (System.Text.RegularExpressions.Regex.IsMatch(ridValue, BAT3Lp9jUUJ1.a.AGcE8stsp4("XABkACsA"))) {
+                    aRoleSet.roleType = int.Parse(ridValue);
+                }
+            }
+            if ((aRoleSet.roleType == 2)) {
+                this.pageTitle = BAT3Lp9jUUJ1.a.AGcE8stsp4("AYAIXkNnUJa+i5pb");
+            }
+            if ((aRoleSet.roleType == 3)) {
+                this.pageTitle = BAT3Lp9jUUJ1.a.AGcE8stsp4("oXsGdFhUQ2dQlr6Lmls=");
+            }
+            this.bgTitle.InnerText = this.pageTitle;
+            if ((false == string.IsNullOrEmpty(this.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")]))) {
+                if ((this.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")].ToString() == BAT3Lp9jUUJ1.a.AGcE8stsp4("cwBlAGwAZQBjAHQA"))) {
+                    string menuIds = "";
+                    menuTable = studyBLL.z_Role.getMenuList(aRoleSet.roleType).Tables[0];
+                    for (i = 0; (i < menuTable.Rows.Count); i = (i + 1)) {
+                        menuIds = (menuIds 
+                                    + (menuTable.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBtAEkAZAA=")] 
+                                    + (BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA=") 
+                                    + (menuTable.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBJAGQA")] + BAT3Lp9jUUJ1.a.AGcE8stsp4("LAA=")))));
+                    }
+                    this.Response.Write(menuIds);
+                    this.Response.Flush();
+                    this.Response.End();
+                }
+            }
+            checkValue = this.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("YwBoAGUAYwBrAFYAYQBsAA==")];
+            items = null;
+            if ((false == string.IsNullOrEmpty(checkValue))) {
+                items = checkValue.Split(',');
+                if ((aRoleSet.roleType > 0)) {
+                    result = false;
+                    if (studyBLL.z_Role.IsFirstDataSet(aRoleSet.roleType)) {
+                        if (studyBLL.z_Role.DeleteZMCData(aRoleSet.roleType)) {
+                            for (i = 0; (i < items.Length); i = (i + 1)) {
+                                pair = items[i].Split('|');
+                                result = studyBLL.z_Role.InsertZMC(int.Parse(pair[0]), int.Parse(pair[1]), aRoleSet.roleType);
+                            }
+                            if (result) {
+                                this.Response.Write(result);
+                                this.Response.Flush();
+                                this.Response.End();
+                            }
+                        }
+                    }
+                    else {
+                        for (i = 0; (i < items.Length); i = (i + 1)) {
+                            pair = items[i].Split('|');
+                            result = studyBLL.z_Role.InsertZMC(int.Parse(pair[0]), int.Parse(pair[1]), aRoleSet.roleType);
+                        }
+                        if (result) {
+                            this.Response.Write(result);
+                            this.Response.Flush();
+                            this.Response.End();
+                        }
+                    }
+                }
+            }
+        }
+        
+        public StringBuilder ShowMenus() {
+            StringBuilder html = new StringBuilder();
+            DataTable menus = studyBLL.z_Role.getRolesMenus();
+            for (int i = 0; (i < menus.Rows.Count); i = (i + 1)) {
+                html.Append(string.Concat(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADcALgAyACUAOwAnAD4A"), 
+                                (i + 1), 
+                                BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAZAA+AA==")));
+                html.Append(string.Concat(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADIANQAlADsAJwA+AA=="), 
+                                menus.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBtAFQAaQB0AGwAZQA=")], 
+                                BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAZAA+AA==")));
+                html.Append(string.Concat(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADIANQAlADsAJwA+AA=="), 
+                                menus.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBUAGkAdABsAGUA")], 
+                                BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAZAA+AA==")));
+                html.Append(string.Concat(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADQAMQAuADkAJQA7ACcAPgA8AGkAbgBwAHUAdAAgAHQAeQBwAGUAPQAnAGMAaABlAGMAawBiAG8AeAAnACAAaQBkAD0AJwBjAGgAZQBjAGsAYgBvAHgAJwAgAHYAYQBsAHUAZQA9ACcA"), 
+                                menus.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBtAEkAZAA=")], 
+                                BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), 
+                                menus.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBJAGQA")], 
+                                BAT3Lp9jUUJ1.a.AGcE8stsp4("JwA+ADwALwBkAGQAPgA=")));
+            }
+            return html;
+        }
+    }
+}
