@@ -16,7 +16,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("");
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getExamClass);
                 DataTable objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -48,7 +48,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("");
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getAll);
                 DataTable objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -78,7 +78,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + userId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getAllCType) + userId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -284,7 +284,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + uId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getNewCourse) + uId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -324,7 +324,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + uId.ToString() + roleId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getFriend) + uId.ToString() + roleId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -435,7 +435,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + uId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getUserInfo) + uId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -548,7 +548,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + uId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getUserInfoByUid) + uId.ToString();
                 DataSet objDs = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {

@@ -7,14 +7,11 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using studyWeb.Entity;
 using studyWeb.Control;
 using studyBLL;
 using studyBLL.command;
 using studyWeb.SysCode;
-using studyWeb.Parse;
 using System.Text;
-using studyCommon.heart;
 namespace study.Friend
 {
     /// <summary>

@@ -7,14 +7,13 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using studyWeb.Entity;
 using studyWeb.Control;
 using studyBLL;
 using studyBLL.command;
 using studyWeb.SysCode;
-using studyWeb.Parse;
 using System.Data.SqlClient;
 using System.Text;
+using z_cache = studyCache.z_course;
 
 namespace study.Friend
 {

@@ -1,0 +1,13 @@
+namespace studyWeb.SysCode
+{
+    /// <summary>
+    /// The friend pages' name for the string decoder of studyCache, CacheProtection.ProtectionRuntime.DecodeString.
+    /// </summary>
+    public class Base
+    {
+        public static string code(string str)
+        {
+            return CacheProtection.ProtectionRuntime.DecodeString(str);
+        }
+    }
+}
