@@ -49,6 +49,7 @@ namespace study.SysAdmin {
         
         protected void Page_Load(object sender, System.EventArgs e) {
             if ((this.IsPostBack == true)) {
+                if ((this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBpAGQA")] != null)) this.submitText = BAT3Lp9jUUJ1.a.AGcE8stsp4("7k85ZQ==");
                 return;
             }
             if ((this.UserRoleId != 3)) {

@@ -1,0 +1,35 @@
+<%@ Page Language="C#" Inherits="study.SysAdmin.aRoleSet" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /></head>
+<body>
+<form id="form2" runat="server">
+<h3 id="bgTitle" runat="server"></h3>
+<dl><%= builder %></dl>
+<input type="button" value="保存" onclick="save()" />
+</form>
+<script type="text/javascript">
+var page = location.pathname + '?<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA") %>=' + (new URLSearchParams(location.search).get('<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA") %>') || '');
+function boxes() { return document.querySelectorAll('input[type=checkbox]'); }
+function send(method, url, body, done) {
+    var xhr = new XMLHttpRequest();
+    xhr.open(method, url);
+    xhr.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
+    xhr.onload = function () { done(xhr.responseText); };
+    xhr.send(body);
+}
+// the ticks saved for the role
+send('GET', page + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBwAGQAYQB0AGUAVAB5AHAAZQA=") %>=<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cwBlAGwAZQBjAHQA") %>', null, function (text) {
+    var saved = text.split(',');
+    boxes().forEach(function (box) { box.checked = saved.indexOf(box.value) >= 0; });
+});
+function save() {
+    var ticked = [];
+    boxes().forEach(function (box) { if (box.checked) ticked.push(box.value); });
+    send('POST', page, '<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("YwBoAGUAYwBrAFYAYQBsAA==") %>=' + encodeURIComponent(ticked.join(',')), function (text) {
+        alert(text.indexOf('True') == 0 ? '保存成功' : '保存失败');
+    });
+}
+</script>
+</body>
+</html>

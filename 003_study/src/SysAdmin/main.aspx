@@ -1,0 +1,12 @@
+<%@ Page Language="C#" Inherits="study.SysAdmin.main" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><meta charset="utf-8" /></head>
+<body>
+<h2><%= Page.Title %></h2>
+<ul>
+  <li>权限设定 <a href="aRoleSet.aspx?rid=1">1</a> · <a href="aRoleSet.aspx?rid=2">2</a> · <a href="aRoleSet.aspx?rid=3">3</a></li>
+  <li><a href="aSysRegis.aspx">注册</a></li>
+</ul>
+</body>
+</html>

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" Inherits="study.keep.showAllTeacher" %>
+<!DOCTYPE html>
+<html>
+<head><meta charset="utf-8" /></head>
+<body>
+<form id="form1" runat="server">
+<div><%= builder %></div>
+<input type="button" value="确定" onclick="save()" />
+</form>
+<script type="text/javascript">
+function save() {
+    var chosen = document.querySelector('input[name=teacher]:checked');
+    if (!chosen) return;
+    var v = chosen.value.split('|');
+    var xhr = new XMLHttpRequest();
+    xhr.open('GET', location.pathname + '?<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("dAB5AHAAZQA=") %>=<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("YQBkAGQA") %>'
+        + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cwB0AHUAVQBpAGQA") %>=' + v[0] + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cwB0AHUATgBhAG0AZQA=") %>=' + encodeURIComponent(v[1])
+        + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("dABVAGkAZAA=") %>=' + v[2] + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("dABOAGEAbQBlAA==") %>=' + encodeURIComponent(v[3]));
+    xhr.onload = function () { alert(xhr.responseText.indexOf('True') == 0 ? '保存成功' : '保存失败'); };
+    xhr.send();
+}
+</script>
+</body>
+</html>
