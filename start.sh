@@ -36,5 +36,5 @@ http {
 CONF
 setsid nginx -c "$run/nginx.conf" >"$run/nginx.log" 2>&1 &
 echo $! > "$run/nginx.pid"
-for i in $(seq 60); do curl -s -o /dev/null http://127.0.0.1:8080/signIn.aspx && break; sleep 1; done
+for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8080/signIn.aspx && break; sleep 1; done
 echo "The site: http://127.0.0.1:8080/signIn.aspx (users), http://127.0.0.1:8080/studyWeb/SysAdmin/Default.aspx (administrators)"
