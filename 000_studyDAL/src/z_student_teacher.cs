@@ -52,11 +52,8 @@ namespace studyDAL
         /// </summary>
         public static DataSet getMyStudent_Teacher(int uId, int type)
         {
-            if (type == 1)
-            {
-                return DbHelper.Query("select u.* from z_student_teacher st join z_userinfo u on u.uId = st.stuUid where st.tUid = @p0 order by u.uId", uId);
-            }
-            return DbHelper.Query("select u.* from z_student_teacher st join z_userinfo u on u.uId = st.tUid where st.stuUid = @p0 order by u.uId", uId);
+            int rows = 0;
+            return type == 1 ? z_student_teacher.getMyStudent(uId, 0, int.MaxValue, ref rows) : z_student_teacher.getMyTeacher(uId, 0, int.MaxValue, ref rows);
         }
 
         /// <summary>
