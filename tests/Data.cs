@@ -11,9 +11,11 @@ namespace tests
     /// </summary>
     static class Data
     {
-        static int next = Environment.TickCount & 0xffff;
+        static readonly string run = Guid.NewGuid().ToString("N").Substring(0, 8);
+        static int next;
 
-        public static string Name(string prefix) { return prefix + (next++); }
+        /// <summary>A name that no other test or run has made.</summary>
+        public static string Name(string prefix) { return prefix + run + (next++); }
 
         public static int Company(int studentMax)
         {
