@@ -64,7 +64,7 @@ namespace tests
 
         object Call(string name, params object[] a) => runner.Call(name, a)[0];
 
-        // studyCache.name(a) returns studyDAL.name's data (with marker) and ref values; after change, the same
+        // studyCache.name(a) returns studyDAL.name's data (with marker) and ref values; after change, the same again
         void Cached(string marker, Action change, string name, params object[] a)
         {
             var d = (object[])a.Clone();
@@ -74,8 +74,10 @@ namespace tests
             Assert.Equal(first, Xml(r[0]));
             Assert.Equal(d, r[1]);
             change();
-            Assert.NotEqual(first, Dal(name, d));
-            Assert.Equal(first, Xml(Call(name, a)));
+            Assert.NotEqual(first, Dal(name, (object[])a.Clone()));
+            r = runner.Call(name, a);
+            Assert.Equal(first, Xml(r[0]));
+            Assert.Equal(d, r[1]);
         }
 
         [Fact]
@@ -114,6 +116,9 @@ namespace tests
             Cached(m, add, z + "getCourseByCompanyId", c, 0, 10, 0, "");
             Cached(m, add, z + "getCourseRecommend", c, s, 0, 10, 0);
             Cached(m, add, z + "getCourseByTechId", t, 0, 10, 0, "");
+            Cached(m, add, z + "getCourseByCompanyId", c, 0, 1, 0, "cId = " + k);
+            Cached(m, add, z + "getCourseRecommend", c, s, 0, 1, 0);
+            Cached(m, add, z + "getCourseByTechId", t, 1, 1, 0, "");
             Cached(m, add, z + "getCourseWareById", k);
             Cached(m, add, z + "getCourseById", k);
             Cached(m, add, z + "getCourseCommentByAll", k);

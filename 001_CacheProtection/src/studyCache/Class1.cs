@@ -113,16 +113,18 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("bQBDAG8AdQByAHMAZQA=") + cId.ToString() + indexPage.ToString() + rows.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("bQBDAG8AdQByAHMAZQA=") + cId.ToString() + "_" + indexPage.ToString() + "_" + sizePage.ToString() + "_" + rows.ToString() + "_" + where;
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
                     objDS = studyDAL.z_course.getCourseByCompanyId(cId, indexPage, sizePage, ref rows, where);
+                    objDS.ExtendedProperties["rows"] = rows;
                     HttpContext.Current.Cache.Insert(objId, objDS, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
                 }
                 else
                 {
                     objDS = (DataSet)HttpContext.Current.Cache[objId];
+                    rows = (int)objDS.ExtendedProperties["rows"];
                 }
                 return objDS;
             }
@@ -141,16 +143,18 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("bQBDAG8AdQByAHMAZQBSAGUA") + uid.ToString() + indexPage.ToString() + companyId.ToString() + rows.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("bQBDAG8AdQByAHMAZQBSAGUA") + uid.ToString() + "_" + indexPage.ToString() + "_" + sizePage.ToString() + "_" + companyId.ToString() + "_" + rows.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
                     objDS = studyDAL.z_course.getCourseRecommend(companyId, uid, indexPage, sizePage, ref rows);
+                    objDS.ExtendedProperties["rows"] = rows;
                     HttpContext.Current.Cache.Insert(objId, objDS, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
                 }
                 else
                 {
                     objDS = (DataSet)HttpContext.Current.Cache[objId];
+                    rows = (int)objDS.ExtendedProperties["rows"];
                 }
                 return objDS;
             }
@@ -170,16 +174,18 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("bQBDAG8AdQByAHMAZQBUAGUAYwBoAA==") + uId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("bQBDAG8AdQByAHMAZQBUAGUAYwBoAA==") + uId.ToString() + "_" + indexPage.ToString() + "_" + sizePage.ToString() + "_" + where;
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
                     objDS = studyDAL.z_course.getCourseByTechId(uId, indexPage, sizePage, ref rows, where);
+                    objDS.ExtendedProperties["rows"] = rows;
                     HttpContext.Current.Cache.Insert(objId, objDS, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
                 }
                 else
                 {
                     objDS = (DataSet)HttpContext.Current.Cache[objId];
+                    rows = (int)objDS.ExtendedProperties["rows"];
                 }
                 return objDS;
             }
@@ -260,7 +266,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("YwBDAG8AbQBtAEMAbwB1AG4AdAA=") + uId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("YwBDAG8AbQBtAEMAbwB1AG4AdAA=") + companyId.ToString() + "_" + uId.ToString();
                 int objDS = 0;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -324,7 +330,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getFriend) + uId.ToString() + roleId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getFriend) + uId.ToString() + "_" + roleId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -406,7 +412,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("YwBNAGUAcwBzAGEAZwBlAHMA") + uId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("YwBNAGUAcwBzAGEAZwBlAHMA") + companyId.ToString() + "_" + uId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -466,7 +472,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("bQA=") + roleId.ToString() + companyId.ToString();
+                string objId = CacheProtection.ProtectionRuntime.DecodeString("bQA=") + roleId.ToString() + "_" + companyId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
