@@ -1,6 +1,8 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Net;
+using System.Text;
 using System.Text.RegularExpressions;
 using BAT3Lp9jUUJ1;
 using studyBLL;
@@ -74,6 +76,9 @@ namespace tests
                     Assert.StartsWith("True", site.PostBack(page, a.AGcE8stsp4("YwBoAGUAYwBrAFYAYQBsAA=="), set).Content.ReadAsStringAsync().Result);
                     Assert.Equal(set + ",", site.Open(select));
                 }
+                site.Open("/SysAdmin/aRoleSet.aspx");
+                site.PostBack("/SysAdmin/aRoleSet.aspx", a.AGcE8stsp4("YwBoAGUAYwBrAFYAYQBsAA=="), "1|1");
+                Assert.Equal("1|2,", site.Open(select));
             }
         }
 
@@ -99,9 +104,11 @@ namespace tests
             string edit = page + "?" + a.AGcE8stsp4("dQBpAGQA") + "=" + uId;
             site.Open(edit);
             Assert.Equal("新学生", site.Value("stuRealName"));
+            Assert.DoesNotContain("pw1", Encoding.UTF8.GetString(Convert.FromBase64String(site.Value("__VIEWSTATE"))));
             site.PostBack(edit, "stuPwd", "pw2", "stuPwdOk", "pw2", "DropDownList1", sId, "stuRealName", "改名", "sex", "man", "stuAge", "2002-02-02", "stuPhone", "2", "sumit", "确定");
             DataRow row = z_userinfo.GetRec(uId).Rows[0];
             Assert.Equal(new object[] { name, "改名", "2002-02-02", "2" }, new object[] { row["uName"], row["uRealName"], row["uAge"], row["uPhone"] });
+            site.PostBack(edit, "stuPwd", "", "stuPwdOk", "", "DropDownList1", sId, "stuRealName", "改名", "sex", "man", "stuAge", "2002-02-02", "stuPhone", "3", "sumit", "确定");
             Assert.Equal(uId.ToString(), z_userinfo.getUserId(name, "pw2"));
         }
 
@@ -113,6 +120,11 @@ namespace tests
             Assert.Equal(Resolved(page, a.AGcE8stsp4("LwBEAGUAcABhAHIAdABtAGUAbgB0AC8AYQBkAGQAUwBlAGMAdABpAG8AbgAuAGEAcwBwAHgA")), Site.Location(noDepartment.Get(page)));
             Site student = Site.User(Data.User(1, 1));
             Assert.Equal(Resolved(page, a.AGcE8stsp4("LgAuAC8ASQBuAGkAdABpAGEAbAAvAG0AeQBIAG8AbQBlAC4AYQBzAHAAeAA=")), Site.Location(student.Get(page)));
+            student = Site.User(Data.User(1, Data.Company(5)));
+            student.Html = Site.User(Data.User(3, 1)).Open(page);
+            string name = Data.Name("stu");
+            student.PostBack(page, "uName", name, "stuPwd", "pw", "stuPwdOk", "pw", "stuRealName", "新学生", "sex", "man", "stuAge", "2001-01-01", "stuPhone", "1", "sumit", "确定");
+            Assert.False(z_userinfo.SelectcName(name));
         }
 
         [Fact]
@@ -122,20 +134,25 @@ namespace tests
         }
 
         [Fact]
-        public void CreateDirReportsMissingFoldersAndCreatesThem()
+        public void CreateDirReportsMissingFoldersAndCreatesThemInTheSite()
         {
-            string first = Path.Combine(Path.GetTempPath(), Data.Name("rar"));
-            string second = Path.Combine(Path.GetTempPath(), Data.Name("doc"));
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_study/src/"));
+            string first = root + Data.Name("rar&"), second = root + Data.Name("doc"), outside = Path.GetTempPath() + Data.Name("doc");
             string page = "/SysAdmin/isCreateDir.aspx?" + a.AGcE8stsp4("dAB5AHAAZQA=") + "=";
-            string check = page + a.AGcE8stsp4("YwByAGUAYQB0AGUARABpAHIA") + "&" + a.AGcE8stsp4("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==") + "=" + first + "&" + a.AGcE8stsp4("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==") + "=" + second;
+            string check = page + a.AGcE8stsp4("YwByAGUAYQB0AGUARABpAHIA") + "&" + a.AGcE8stsp4("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==") + "=" + Uri.EscapeDataString(first) + "&" + a.AGcE8stsp4("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==") + "=" + second;
+            Func<string, string, string> create = (rar, doc) => page + a.AGcE8stsp4("YwByAGUAYQB0AGUA") + "&" + a.AGcE8stsp4("cgBhAHIAUABhAHQAaAA=") + "=" + Uri.EscapeDataString(rar) + "&" + a.AGcE8stsp4("ZABvAGMAUABhAHQAaAA=") + "=" + doc;
             Site site = new Site();
-            Assert.Matches("^" + Regex.Escape(a.AGcE8stsp4("MQB8AA==") + first) + ".*" + Regex.Escape(second), site.Open(check));
+            Assert.Matches("^" + Regex.Escape(a.AGcE8stsp4("MQB8AA==") + WebUtility.HtmlEncode(first)) + ".*" + Regex.Escape(second), site.Open(check));
             Directory.CreateDirectory(first);
-            Assert.DoesNotContain(first, site.Open(check));
+            Assert.DoesNotContain(WebUtility.HtmlEncode(first), site.Open(check));
             Assert.Contains(second, site.Html);
-            site.Open(page + a.AGcE8stsp4("YwByAGUAYQB0AGUA") + "&" + a.AGcE8stsp4("cgBhAHIAUABhAHQAaAA=") + "=" + first + "&" + a.AGcE8stsp4("ZABvAGMAUABhAHQAaAA=") + "=" + second);
+            site.Open(create(first, second));
+            site.Open(create(outside, outside));
+            Assert.False(Directory.Exists(outside));
             Assert.True(Directory.Exists(second));
             Assert.DoesNotContain(second, site.Open(check));
+            Directory.Delete(first);
+            Directory.Delete(second);
         }
 
         /// <summary>Twelve messages between a new user and another; the user's box lists ten, pages to the other two and deletes one.</summary>
@@ -165,6 +182,9 @@ namespace tests
             site.Open("/Message/" + next.Split('?')[0] + delete);
             Assert.NotEqual("", site.Value("bgMsgs"));
             Assert.DoesNotContain("第0条", site.Open("/Message/" + next));
+            int others = DbHelper.Count("insert into z_message (mSendUid, mRecUid) values (@p0, @p0) returning mId", other);
+            site.Open("/Message/" + next.Split('?')[0] + "?" + a.AGcE8stsp4("bQBJAGQA") + "=" + others);
+            Assert.Equal(0, DbHelper.Count("select mRecDel + mSendDel from z_message where mId = @p0", others));
         }
 
         [Fact]
@@ -187,10 +207,14 @@ namespace tests
             int friend = Data.User(2, cId, "邀请人");
             Site site = Site.User(me);
             Assert.Contains(a.AGcE8stsp4("PABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgAXwBtAHIAJwAgAGkAZAA9ACcAbQBlAHMAcwBhAGcAZQA0ADcAMAA3ADYAMAAyADgAMAAnAD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgANAAnAD4AgmbgZfeLQmw8AC8AZABpAHYAPgA8AC8AZABpAHYAPgA="), site.Open("/Message/mFellowView.aspx"));
-            DbHelper.Execute("insert into z_invite (uId, iUid, uContent) values (@p0, @p1, @p2)", friend, me, "加个好友");
+            string name = Data.Name("o' ");
+            DbHelper.Execute("update z_userinfo set uName = @p1 where uId = @p0", friend, name);
+            DbHelper.Execute("insert into z_invite (uId, iUid, uContent) values (@p0, @p1, @p2)", friend, me, "加个好友 1<2");
             string html = site.Open("/Message/mFellowView.aspx");
-            Assert.Contains("加个好友", html);
-            Assert.Contains(Data.Account(friend), html);
+            Assert.Contains("加个好友 1&lt;2", html);
+            Assert.Contains(WebUtility.HtmlEncode(name), html);
+            Assert.DoesNotContain(name, html);
+            Assert.DoesNotContain("\\u0027 ", html);
         }
 
         [Fact]
@@ -203,9 +227,9 @@ namespace tests
             z_student_teacher.Add(student, "学生", first, "甲老师");
             Site site = Site.User(Data.User(3, cId));
             string page = "/keep/showAllTeacher.aspx?";
-            string html = site.Open(page + a.AGcE8stsp4("dQBpAGQA") + "=" + student + "&" + a.AGcE8stsp4("dQBSAE4AYQBtAGUA") + "=学生&" + a.AGcE8stsp4("dQB0AEkAZAA=") + "=" + first);
-            Assert.Matches("<input [^>]*checked[^>]*value='" + student + "\\|学生\\|" + first + "\\|", html);
-            Assert.DoesNotMatch("<input [^>]*checked[^>]*value='" + student + "\\|学生\\|" + second + "\\|", html);
+            string html = site.Open(page + a.AGcE8stsp4("dQBpAGQA") + "=" + student + "&" + a.AGcE8stsp4("dQBSAE4AYQBtAGUA") + "=学'生&" + a.AGcE8stsp4("dQB0AEkAZAA=") + "=" + first);
+            Assert.Matches("<input [^>]*checked[^>]*value='" + student + "\\|学&#39;生\\|" + first + "\\|", html);
+            Assert.DoesNotMatch("<input [^>]*checked[^>]*value='" + student + "\\|学&#39;生\\|" + second + "\\|", html);
             Assert.Contains("|" + second + "|乙老师'", html);
             site.Open(page + a.AGcE8stsp4("dAB5AHAAZQA=") + "=" + a.AGcE8stsp4("YQBkAGQA") + "&" + a.AGcE8stsp4("cwB0AHUAVQBpAGQA") + "=" + student + "&" + a.AGcE8stsp4("cwB0AHUATgBhAG0AZQA=")
                 + "=学生&" + a.AGcE8stsp4("dABVAGkAZAA=") + "=" + second + "&" + a.AGcE8stsp4("dABOAGEAbQBlAA==") + "=乙老师");

@@ -177,19 +177,19 @@ namespace studyDAL
         }
 
         /// <summary>
-        /// Takes a message out of its receiver's inbox.
+        /// Takes a message out of the inbox of the user who received it.
         /// </summary>
-        public static int deleMyMessage(int mId)
+        public static int deleMyMessage(int mId, int uId)
         {
-            return DbHelper.Execute("update z_message set mRecDel = 1 where mId = @p0", mId);
+            return DbHelper.Execute("update z_message set mRecDel = 1 where mId = @p0 and mRecUid = @p1", mId, uId);
         }
 
         /// <summary>
-        /// Takes a message out of its sender's sent box.
+        /// Takes a message out of the sent box of the user who sent it.
         /// </summary>
-        public static int deleSendMess(int mId)
+        public static int deleSendMess(int mId, int uId)
         {
-            return DbHelper.Execute("update z_message set mSendDel = 1 where mId = @p0", mId);
+            return DbHelper.Execute("update z_message set mSendDel = 1 where mId = @p0 and mSendUid = @p1", mId, uId);
         }
     }
 }

@@ -10,11 +10,11 @@ namespace studyBLL
         {
         }
 
-        public static int deleMyMessage(int mId)
+        public static int deleMyMessage(int mId, int uId)
         {
             try
             {
-                return studyDAL.z_message.deleMyMessage(mId);
+                return studyDAL.z_message.deleMyMessage(mId, uId);
             }
             catch (Exception e)
             {
@@ -22,11 +22,11 @@ namespace studyBLL
                 throw new Exception(e.Message);
             }
         }
-        public static int deleSendMess(int mId)
+        public static int deleSendMess(int mId, int uId)
         {
             try
             {
-                return studyDAL.z_message.deleSendMess(mId);
+                return studyDAL.z_message.deleSendMess(mId, uId);
             }
             catch (Exception e)
             {

@@ -14,7 +14,7 @@ namespace study.Message
         // Methods
         private void DeleteMessage(int messageId)
         {
-            if (studyBLL.z_message.deleMyMessage(messageId) > 0)
+            if (studyBLL.z_message.deleMyMessage(messageId, UId) > 0)
             {
                 this.bgMsgs.Value = BAT3Lp9jUUJ1.a.AGcE8stsp4("iG1vYCBSZJYQYp9S");
             }

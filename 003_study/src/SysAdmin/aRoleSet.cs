@@ -13,7 +13,7 @@ namespace study.SysAdmin {
         
         public System.Text.StringBuilder builder;
         
-        private static int roleType;
+        private int roleType;
         
         private string pageTitle = "学生权限设定";
         
@@ -29,20 +29,20 @@ namespace study.SysAdmin {
             if ((false == string.IsNullOrEmpty(this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA")]))) {
                 ridValue = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA")];
                 if (System.Text.RegularExpressions.Regex.IsMatch(ridValue, BAT3Lp9jUUJ1.a.AGcE8stsp4("XABkACsA"))) {
-                    aRoleSet.roleType = int.Parse(ridValue);
+                    this.roleType = int.Parse(ridValue);
                 }
             }
-            if ((aRoleSet.roleType == 2)) {
+            if ((this.roleType == 2)) {
                 this.pageTitle = BAT3Lp9jUUJ1.a.AGcE8stsp4("AYAIXkNnUJa+i5pb");
             }
-            if ((aRoleSet.roleType == 3)) {
+            if ((this.roleType == 3)) {
                 this.pageTitle = BAT3Lp9jUUJ1.a.AGcE8stsp4("oXsGdFhUQ2dQlr6Lmls=");
             }
             this.bgTitle.InnerText = this.pageTitle;
             if ((false == string.IsNullOrEmpty(this.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")]))) {
                 if ((this.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")].ToString() == BAT3Lp9jUUJ1.a.AGcE8stsp4("cwBlAGwAZQBjAHQA"))) {
                     string menuIds = "";
-                    menuTable = studyBLL.z_Role.getMenuList(aRoleSet.roleType).Tables[0];
+                    menuTable = studyBLL.z_Role.getMenuList(this.roleType).Tables[0];
                     for (i = 0; (i < menuTable.Rows.Count); i = (i + 1)) {
                         menuIds = (menuIds 
                                     + (menuTable.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBtAEkAZAA=")] 
@@ -58,13 +58,13 @@ namespace study.SysAdmin {
             items = null;
             if ((false == string.IsNullOrEmpty(checkValue))) {
                 items = checkValue.Split(',');
-                if ((aRoleSet.roleType > 0)) {
+                if ((this.roleType > 0)) {
                     result = false;
-                    if (studyBLL.z_Role.IsFirstDataSet(aRoleSet.roleType)) {
-                        if (studyBLL.z_Role.DeleteZMCData(aRoleSet.roleType)) {
+                    if (studyBLL.z_Role.IsFirstDataSet(this.roleType)) {
+                        if (studyBLL.z_Role.DeleteZMCData(this.roleType)) {
                             for (i = 0; (i < items.Length); i = (i + 1)) {
                                 pair = items[i].Split('|');
-                                result = studyBLL.z_Role.InsertZMC(int.Parse(pair[0]), int.Parse(pair[1]), aRoleSet.roleType);
+                                result = studyBLL.z_Role.InsertZMC(int.Parse(pair[0]), int.Parse(pair[1]), this.roleType);
                             }
                             if (result) {
                                 this.Response.Write(result);
@@ -76,7 +76,7 @@ namespace study.SysAdmin {
                     else {
                         for (i = 0; (i < items.Length); i = (i + 1)) {
                             pair = items[i].Split('|');
-                            result = studyBLL.z_Role.InsertZMC(int.Parse(pair[0]), int.Parse(pair[1]), aRoleSet.roleType);
+                            result = studyBLL.z_Role.InsertZMC(int.Parse(pair[0]), int.Parse(pair[1]), this.roleType);
                         }
                         if (result) {
                             this.Response.Write(result);

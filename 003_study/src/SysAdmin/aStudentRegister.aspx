@@ -7,8 +7,8 @@
 <h3 id="stu" runat="server">学生注册</h3>
 <div id="stuImage" runat="server"></div>
 <p>用户名 <input type="text" id="uName" runat="server" /></p>
-<p>密码 <input type="password" id="stuPwd" runat="server" /></p>
-<p>确认密码 <input type="password" id="stuPwdOk" runat="server" /></p>
+<p>密码 <input type="password" id="stuPwd" runat="server" enableviewstate="false" /></p>
+<p>确认密码 <input type="password" id="stuPwdOk" runat="server" enableviewstate="false" /></p>
 <p>部门 <asp:DropDownList ID="DropDownList1" runat="server" /></p>
 <p>姓名 <input type="text" id="stuRealName" runat="server" /></p>
 <p>性别 <input type="radio" id="man" name="sex" runat="server" />男 <input type="radio" id="woman" name="sex" runat="server" />女</p>

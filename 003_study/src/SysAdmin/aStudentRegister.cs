@@ -48,7 +48,7 @@ namespace study.SysAdmin {
         }
         
         protected void Page_Load(object sender, System.EventArgs e) {
-            if ((this.IsPostBack == true)) {
+            if (((this.IsPostBack == true) && (this.UserRoleId == 3))) {
                 if ((this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBpAGQA")] != null)) this.submitText = BAT3Lp9jUUJ1.a.AGcE8stsp4("7k85ZQ==");
                 return;
             }
@@ -125,6 +125,9 @@ namespace study.SysAdmin {
             string now = System.DateTime.Now.ToString(BAT3Lp9jUUJ1.a.AGcE8stsp4("eQB5AHkAeQAtAE0ATQAtAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA="));
             if ((this.submitText.Equals(BAT3Lp9jUUJ1.a.AGcE8stsp4("7k85ZQ==")) == true)) {
                 int userId = int.Parse(this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBpAGQA")].ToString().Trim());
+                if ((this.stuPwd.Value.ToString().Trim() == "")) {
+                    password = studyBLL.z_userinfo.GetRec(userId).Rows[0][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBQAHcAZAA=")].ToString();
+                }
                 int updated = studyBLL.z_userinfo.updateUserInfo(userName, password, realName, sex, age, phone, userId, sectionId, sectionName);
                 if (updated > 0) {
                     this.bgMsgs.Value = BAT3Lp9jUUJ1.a.AGcE8stsp4("9GY5ZRBin1IB/w==");

@@ -21,23 +21,23 @@ namespace study.SysAdmin {
                     if (((Directory.Exists(firstPath) == false) 
                                 && (Directory.Exists(secondPath) == false))) {
                         this.Response.Write((BAT3Lp9jUUJ1.a.AGcE8stsp4("MQB8AA==") 
-                                        + (firstPath 
+                                        + (System.Web.HttpUtility.HtmlEncode(firstPath) 
                                         + (BAT3Lp9jUUJ1.a.AGcE8stsp4("LAA=") 
-                                        + secondPath))));
+                                        + System.Web.HttpUtility.HtmlEncode(secondPath)))));
                         this.Response.Flush();
                         this.Response.End();
                     }
                     else {
                         if ((Directory.Exists(firstPath) == false)) {
                             this.Response.Write((BAT3Lp9jUUJ1.a.AGcE8stsp4("MQB8AA==") 
-                                            + firstPath));
+                                            + System.Web.HttpUtility.HtmlEncode(firstPath)));
                             this.Response.Flush();
                             this.Response.End();
                         }
                         else {
                             if ((Directory.Exists(secondPath) == false)) {
                                 this.Response.Write((BAT3Lp9jUUJ1.a.AGcE8stsp4("MQB8AA==") 
-                                                + secondPath));
+                                                + System.Web.HttpUtility.HtmlEncode(secondPath)));
                                 this.Response.Flush();
                                 this.Response.End();
                             }
@@ -47,10 +47,11 @@ namespace study.SysAdmin {
                 if ((this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dAB5AHAAZQA=")].ToString() == BAT3Lp9jUUJ1.a.AGcE8stsp4("YwByAGUAYQB0AGUA"))) {
                     string firstPath = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBhAHIAUABhAHQAaAA=")].ToString();
                     string secondPath = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("ZABvAGMAUABhAHQAaAA=")].ToString();
-                    if ((Directory.Exists(firstPath) == false)) {
+                    string root = Path.GetFullPath(this.Request.PhysicalApplicationPath);
+                    if (((Directory.Exists(firstPath) == false) && Path.GetFullPath(firstPath.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(root, System.StringComparison.Ordinal))) {
                         Directory.CreateDirectory(firstPath);
                     }
-                    if ((Directory.Exists(secondPath) == false)) {
+                    if (((Directory.Exists(secondPath) == false) && Path.GetFullPath(secondPath.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(root, System.StringComparison.Ordinal))) {
                         Directory.CreateDirectory(secondPath);
                     }
                 }

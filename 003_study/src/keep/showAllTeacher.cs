@@ -8,6 +8,7 @@ namespace study.keep
     using System.Runtime.CompilerServices;
     using System.Text;
     using System.Text.RegularExpressions;
+    using System.Web;
     using System.Web.UI.HtmlControls;
 
     public class showAllTeacher : pageWeb
@@ -29,7 +30,7 @@ namespace study.keep
                     checkedAttr = "";
                 }
                 builder.Append(string.Concat(new object[] {
-                    BAT3Lp9jUUJ1.a.AGcE8stsp4("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AJwByAGEAZABpAG8AJwA="), checkedAttr, BAT3Lp9jUUJ1.a.AGcE8stsp4("IABuAGEAbQBlAD0AJwB0AGUAYQBjAGgAZQByACcAIAB2AGEAbAB1AGUAPQAnAA=="), studentId, BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), studentName, BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBpAGQA")], BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBSAGUAYQBsAE4AYQBtAGUA")], BAT3Lp9jUUJ1.a.AGcE8stsp4("JwAvAD4AIAA="), allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBSAGUAYQBsAE4AYQBtAGUA")], BAT3Lp9jUUJ1.a.AGcE8stsp4("PABiAHIALwA+AA==")
+                    BAT3Lp9jUUJ1.a.AGcE8stsp4("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AJwByAGEAZABpAG8AJwA="), checkedAttr, BAT3Lp9jUUJ1.a.AGcE8stsp4("IABuAGEAbQBlAD0AJwB0AGUAYQBjAGgAZQByACcAIAB2AGEAbAB1AGUAPQAnAA=="), studentId, BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), HttpUtility.HtmlEncode(studentName), BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBpAGQA")], BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), HttpUtility.HtmlEncode(allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBSAGUAYQBsAE4AYQBtAGUA")].ToString()), BAT3Lp9jUUJ1.a.AGcE8stsp4("JwAvAD4AIAA="), HttpUtility.HtmlEncode(allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBSAGUAYQBsAE4AYQBtAGUA")].ToString()), BAT3Lp9jUUJ1.a.AGcE8stsp4("PABiAHIALwA+AA==")
                 }));
             }
             return builder;
