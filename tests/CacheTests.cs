@@ -38,7 +38,7 @@ namespace tests
 
         public CacheHost()
         {
-            string root = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_study/src/");
+            string root = Site.WebRoot;
             Directory.CreateDirectory(dir + "/bin");
             File.Copy(root + "web.config", dir + "/web.config");
             foreach (var f in Directory.GetFiles(root + "bin", "*.dll").Append(typeof(Runner).Assembly.Location))

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -13,6 +14,8 @@ namespace tests
     class Site
     {
         public const string Root = "http://127.0.0.1:8080";
+        /// <summary>The site's web root on disk.</summary>
+        public static readonly string WebRoot = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_study/src/"));
         readonly HttpClient client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() });
         public string Html;
 

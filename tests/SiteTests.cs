@@ -136,8 +136,7 @@ namespace tests
         [Fact]
         public void CreateDirReportsMissingFoldersAndCreatesThemInTheSite()
         {
-            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_study/src/"));
-            string first = root + Data.Name("rar&"), second = root + Data.Name("doc"), outside = Path.GetTempPath() + Data.Name("doc");
+            string first = Site.WebRoot + Data.Name("rar&"), second = Site.WebRoot + Data.Name("doc"), outside = Path.GetTempPath() + Data.Name("doc");
             string page = "/SysAdmin/isCreateDir.aspx?" + a.AGcE8stsp4("dAB5AHAAZQA=") + "=";
             string check = page + a.AGcE8stsp4("YwByAGUAYQB0AGUARABpAHIA") + "&" + a.AGcE8stsp4("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==") + "=" + Uri.EscapeDataString(first) + "&" + a.AGcE8stsp4("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==") + "=" + second;
             Func<string, string, string> create = (rar, doc) => page + a.AGcE8stsp4("YwByAGUAYQB0AGUA") + "&" + a.AGcE8stsp4("cgBhAHIAUABhAHQAaAA=") + "=" + Uri.EscapeDataString(rar) + "&" + a.AGcE8stsp4("ZABvAGMAUABhAHQAaAA=") + "=" + doc;
