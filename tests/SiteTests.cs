@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using BAT3Lp9jUUJ1;
 using studyBLL;
 using DbHelper = studyDAL.DbHelper;
 using studyWeb.SysCode;
@@ -27,7 +26,7 @@ namespace tests
         {
             Site site = new Site();
             string signIn = Site.Location(site.Get("/studyWeb/SysAdmin/Default.aspx"));
-            Assert.Equal(Resolved("/studyWeb/SysAdmin/Default.aspx", a.AGcE8stsp4("TABvAGcAaQBuAC4AYQBzAHAAeAA=")), signIn);
+            Assert.Equal(Resolved("/studyWeb/SysAdmin/Default.aspx", Base.code("TABvAGcAaQBuAC4AYQBzAHAAeAA=")), signIn);
             Assert.Equal(signIn, Site.Location(site.Get("/SysAdmin/main.aspx")));
             site.Open(signIn);
             site.PostBack(signIn, "sName", "admin", "sPwd", "wrong", "submit", "登录");
@@ -51,7 +50,7 @@ namespace tests
         static Site Administrator()
         {
             Site site = new Site();
-            string signIn = "/studyWeb/SysAdmin/" + a.AGcE8stsp4("TABvAGcAaQBuAC4AYQBzAHAAeAA=");
+            string signIn = "/studyWeb/SysAdmin/" + Base.code("TABvAGcAaQBuAC4AYQBzAHAAeAA=");
             site.Open(signIn);
             site.PostBack(signIn, "sName", "admin", "sPwd", "admin123", "submit", "登录");
             return site;
@@ -61,11 +60,11 @@ namespace tests
         public void RoleSettingsListMenusAnswerSavedTicksAndSaveNewSet()
         {
             Site site = Administrator();
-            string[] titles = { "学生权限设定", a.AGcE8stsp4("AYAIXkNnUJa+i5pb"), a.AGcE8stsp4("oXsGdFhUQ2dQlr6Lmls=") };
+            string[] titles = { "学生权限设定", Base.code("AYAIXkNnUJa+i5pb"), Base.code("oXsGdFhUQ2dQlr6Lmls=") };
             for (int role = 1; role <= 3; role++)
             {
-                string page = "/SysAdmin/aRoleSet.aspx?" + a.AGcE8stsp4("cgBpAGQA") + "=" + role;
-                string select = page + "&" + a.AGcE8stsp4("dQBwAGQAYQB0AGUAVAB5AHAAZQA=") + "=" + a.AGcE8stsp4("cwBlAGwAZQBjAHQA");
+                string page = "/SysAdmin/aRoleSet.aspx?" + Base.code("cgBpAGQA") + "=" + role;
+                string select = page + "&" + Base.code("dQBwAGQAYQB0AGUAVAB5AHAAZQA=") + "=" + Base.code("cwBlAGwAZQBjAHQA");
                 string html = site.Open(page);
                 Assert.Contains(titles[role - 1], html);
                 Assert.Contains("value='1|1'", html);
@@ -73,11 +72,11 @@ namespace tests
                 foreach (string set in new[] { "1|1,2|4", "1|2" })
                 {
                     site.Open(page);
-                    Assert.StartsWith("True", site.PostBack(page, a.AGcE8stsp4("YwBoAGUAYwBrAFYAYQBsAA=="), set).Content.ReadAsStringAsync().Result);
+                    Assert.StartsWith("True", site.PostBack(page, Base.code("YwBoAGUAYwBrAFYAYQBsAA=="), set).Content.ReadAsStringAsync().Result);
                     Assert.Equal(set + ",", site.Open(select));
                 }
                 site.Open("/SysAdmin/aRoleSet.aspx");
-                site.PostBack("/SysAdmin/aRoleSet.aspx", a.AGcE8stsp4("YwBoAGUAYwBrAFYAYQBsAA=="), "1|1");
+                site.PostBack("/SysAdmin/aRoleSet.aspx", Base.code("YwBoAGUAYwBrAFYAYQBsAA=="), "1|1");
                 Assert.Equal("1|2,", site.Open(select));
             }
         }
@@ -101,7 +100,7 @@ namespace tests
             Assert.Contains("注册学生的人数已达到上限，请联系运营商。", site.Html);
             Assert.False(z_userinfo.SelectcName(refused));
 
-            string edit = page + "?" + a.AGcE8stsp4("dQBpAGQA") + "=" + uId;
+            string edit = page + "?" + Base.code("dQBpAGQA") + "=" + uId;
             site.Open(edit);
             Assert.Equal("新学生", site.Value("stuRealName"));
             Assert.DoesNotContain("pw1", Encoding.UTF8.GetString(Convert.FromBase64String(site.Value("__VIEWSTATE"))));
@@ -117,9 +116,9 @@ namespace tests
         {
             string page = "/SysAdmin/aStudentRegister.aspx";
             Site noDepartment = Site.User(Data.User(3, Data.Company(5)));
-            Assert.Equal(Resolved(page, a.AGcE8stsp4("LwBEAGUAcABhAHIAdABtAGUAbgB0AC8AYQBkAGQAUwBlAGMAdABpAG8AbgAuAGEAcwBwAHgA")), Site.Location(noDepartment.Get(page)));
+            Assert.Equal(Resolved(page, Base.code("LwBEAGUAcABhAHIAdABtAGUAbgB0AC8AYQBkAGQAUwBlAGMAdABpAG8AbgAuAGEAcwBwAHgA")), Site.Location(noDepartment.Get(page)));
             Site student = Site.User(Data.User(1, 1));
-            Assert.Equal(Resolved(page, a.AGcE8stsp4("LgAuAC8ASQBuAGkAdABpAGEAbAAvAG0AeQBIAG8AbQBlAC4AYQBzAHAAeAA=")), Site.Location(student.Get(page)));
+            Assert.Equal(Resolved(page, Base.code("LgAuAC8ASQBuAGkAdABpAGEAbAAvAG0AeQBIAG8AbQBlAC4AYQBzAHAAeAA=")), Site.Location(student.Get(page)));
             student = Site.User(Data.User(1, Data.Company(5)));
             student.Html = Site.User(Data.User(3, 1)).Open(page);
             string name = Data.Name("stu");
@@ -137,11 +136,11 @@ namespace tests
         public void CreateDirReportsMissingFoldersAndCreatesThemInTheSite()
         {
             string first = Site.WebRoot + Data.Name("rar&"), second = Site.WebRoot + Data.Name("doc"), outside = Path.GetTempPath() + Data.Name("doc");
-            string page = "/SysAdmin/isCreateDir.aspx?" + a.AGcE8stsp4("dAB5AHAAZQA=") + "=";
-            string check = page + a.AGcE8stsp4("YwByAGUAYQB0AGUARABpAHIA") + "&" + a.AGcE8stsp4("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==") + "=" + Uri.EscapeDataString(first) + "&" + a.AGcE8stsp4("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==") + "=" + second;
-            Func<string, string, string> create = (rar, doc) => page + a.AGcE8stsp4("YwByAGUAYQB0AGUA") + "&" + a.AGcE8stsp4("cgBhAHIAUABhAHQAaAA=") + "=" + Uri.EscapeDataString(rar) + "&" + a.AGcE8stsp4("ZABvAGMAUABhAHQAaAA=") + "=" + doc;
+            string page = "/SysAdmin/isCreateDir.aspx?" + Base.code("dAB5AHAAZQA=") + "=";
+            string check = page + Base.code("YwByAGUAYQB0AGUARABpAHIA") + "&" + Base.code("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==") + "=" + Uri.EscapeDataString(first) + "&" + Base.code("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==") + "=" + second;
+            Func<string, string, string> create = (rar, doc) => page + Base.code("YwByAGUAYQB0AGUA") + "&" + Base.code("cgBhAHIAUABhAHQAaAA=") + "=" + Uri.EscapeDataString(rar) + "&" + Base.code("ZABvAGMAUABhAHQAaAA=") + "=" + doc;
             Site site = new Site();
-            Assert.Matches("^" + Regex.Escape(a.AGcE8stsp4("MQB8AA==") + WebUtility.HtmlEncode(first)) + ".*" + Regex.Escape(second), site.Open(check));
+            Assert.Matches("^" + Regex.Escape(Base.code("MQB8AA==") + WebUtility.HtmlEncode(first)) + ".*" + Regex.Escape(second), site.Open(check));
             Directory.CreateDirectory(first);
             Assert.DoesNotContain(WebUtility.HtmlEncode(first), site.Open(check));
             Assert.Contains(second, site.Html);
@@ -172,17 +171,17 @@ namespace tests
             Assert.Contains("第11条", html);
             Assert.Contains("对方", html);
             Assert.DoesNotContain("第1条", html);
-            string next = Regex.Match(html, "href='([^']*\\?" + a.AGcE8stsp4("cABhAGcAZQA=") + "=1)'").Groups[1].Value;
+            string next = Regex.Match(html, "href='([^']*\\?" + Base.code("cABhAGcAZQA=") + "=1)'").Groups[1].Value;
             html = site.Open("/Message/" + next);
             Assert.Contains("第1条", html);
             Assert.DoesNotContain("第2条", html);
-            string delete = "?" + a.AGcE8stsp4("bQBJAGQA") + "=" + oldest;
+            string delete = "?" + Base.code("bQBJAGQA") + "=" + oldest;
             Assert.Contains("href='" + delete + "'", html);
             site.Open("/Message/" + next.Split('?')[0] + delete);
             Assert.NotEqual("", site.Value("bgMsgs"));
             Assert.DoesNotContain("第0条", site.Open("/Message/" + next));
             int others = DbHelper.Count("insert into z_message (mSendUid, mRecUid) values (@p0, @p0) returning mId", other);
-            site.Open("/Message/" + next.Split('?')[0] + "?" + a.AGcE8stsp4("bQBJAGQA") + "=" + others);
+            site.Open("/Message/" + next.Split('?')[0] + "?" + Base.code("bQBJAGQA") + "=" + others);
             Assert.Equal(0, DbHelper.Count("select mRecDel + mSendDel from z_message where mId = @p0", others));
         }
 
@@ -195,7 +194,7 @@ namespace tests
         [Fact]
         public void SentBoxListsPagesAndDeletes()
         {
-            MessageBoxListsPagesAndDeletes(a.AGcE8stsp4("bQBTAGUAbgBkAEIAbwB4AC4AYQBzAHAAeAA="), true);
+            MessageBoxListsPagesAndDeletes(Base.code("bQBTAGUAbgBkAEIAbwB4AC4AYQBzAHAAeAA="), true);
         }
 
         [Fact]
@@ -205,7 +204,7 @@ namespace tests
             int me = Data.User(1, cId);
             int friend = Data.User(2, cId, "邀请人");
             Site site = Site.User(me);
-            Assert.Contains(a.AGcE8stsp4("PABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgAXwBtAHIAJwAgAGkAZAA9ACcAbQBlAHMAcwBhAGcAZQA0ADcAMAA3ADYAMAAyADgAMAAnAD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgANAAnAD4AgmbgZfeLQmw8AC8AZABpAHYAPgA8AC8AZABpAHYAPgA="), site.Open("/Message/mFellowView.aspx"));
+            Assert.Contains(Base.code("PABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgAXwBtAHIAJwAgAGkAZAA9ACcAbQBlAHMAcwBhAGcAZQA0ADcAMAA3ADYAMAAyADgAMAAnAD4APABkAGkAdgAgAGMAbABhAHMAcwA9ACcAZAB4AHgANAAnAD4AgmbgZfeLQmw8AC8AZABpAHYAPgA8AC8AZABpAHYAPgA="), site.Open("/Message/mFellowView.aspx"));
             string name = Data.Name("o' ");
             DbHelper.Execute("update z_userinfo set uName = @p1 where uId = @p0", friend, name);
             DbHelper.Execute("insert into z_invite (uId, iUid, uContent) values (@p0, @p1, @p2)", friend, me, "加个好友 1<2");
@@ -226,12 +225,12 @@ namespace tests
             z_student_teacher.Add(student, "学生", first, "甲老师");
             Site site = Site.User(Data.User(3, cId));
             string page = "/keep/showAllTeacher.aspx?";
-            string html = site.Open(page + a.AGcE8stsp4("dQBpAGQA") + "=" + student + "&" + a.AGcE8stsp4("dQBSAE4AYQBtAGUA") + "=学'生&" + a.AGcE8stsp4("dQB0AEkAZAA=") + "=" + first);
+            string html = site.Open(page + Base.code("dQBpAGQA") + "=" + student + "&" + Base.code("dQBSAE4AYQBtAGUA") + "=学'生&" + Base.code("dQB0AEkAZAA=") + "=" + first);
             Assert.Matches("<input [^>]*checked[^>]*value='" + student + "\\|学&#39;生\\|" + first + "\\|", html);
             Assert.DoesNotMatch("<input [^>]*checked[^>]*value='" + student + "\\|学&#39;生\\|" + second + "\\|", html);
             Assert.Contains("|" + second + "|乙老师'", html);
-            site.Open(page + a.AGcE8stsp4("dAB5AHAAZQA=") + "=" + a.AGcE8stsp4("YQBkAGQA") + "&" + a.AGcE8stsp4("cwB0AHUAVQBpAGQA") + "=" + student + "&" + a.AGcE8stsp4("cwB0AHUATgBhAG0AZQA=")
-                + "=学生&" + a.AGcE8stsp4("dABVAGkAZAA=") + "=" + second + "&" + a.AGcE8stsp4("dABOAGEAbQBlAA==") + "=乙老师");
+            site.Open(page + Base.code("dAB5AHAAZQA=") + "=" + Base.code("YQBkAGQA") + "&" + Base.code("cwB0AHUAVQBpAGQA") + "=" + student + "&" + Base.code("cwB0AHUATgBhAG0AZQA=")
+                + "=学生&" + Base.code("dABVAGkAZAA=") + "=" + second + "&" + Base.code("dABOAGEAbQBlAA==") + "=乙老师");
             Assert.StartsWith("True", site.Html);
             Assert.Empty(z_student_teacher.GetAllStu(first).Rows);
             Assert.Equal(student, z_student_teacher.GetAllStu(second).Rows[0]["stuUid"]);

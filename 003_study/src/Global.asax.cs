@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using studyWeb.SysCode;
 
 namespace study
 {
@@ -12,11 +13,11 @@ namespace study
         protected void Application_BeginRequest(object sender, EventArgs e)
         {
             string path = Request.AppRelativeCurrentExecutionFilePath;
-            if (path == "~/studyWeb/SysAdmin/" + BAT3Lp9jUUJ1.a.AGcE8stsp4("TABvAGcAaQBuAC4AYQBzAHAAeAA="))
+            if (path == "~/studyWeb/SysAdmin/" + Base.code("TABvAGcAaQBuAC4AYQBzAHAAeAA="))
             {
                 Context.RewritePath("~/studyWeb/SysAdmin/signIn.aspx", false);
             }
-            else if (path == "~/Message/" + BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBTAGUAbgBkAEIAbwB4AC4AYQBzAHAAeAA="))
+            else if (path == "~/Message/" + Base.code("bQBTAGUAbgBkAEIAbwB4AC4AYQBzAHAAeAA="))
             {
                 Context.RewritePath("~/Message/mSedBox.aspx", false);
             }

@@ -1,6 +1,6 @@
 namespace study.Message
 {
-    using BAT3Lp9jUUJ1;
+    using studyWeb.SysCode;
     using studyBLL.command;
     using studyBLL;
     using studyWeb.Control;
@@ -16,7 +16,7 @@ namespace study.Message
         {
             if (studyBLL.z_message.deleMyMessage(messageId, UId) > 0)
             {
-                this.bgMsgs.Value = BAT3Lp9jUUJ1.a.AGcE8stsp4("iG1vYCBSZJYQYp9S");
+                this.bgMsgs.Value = Base.code("iG1vYCBSZJYQYp9S");
             }
         }
 
@@ -24,13 +24,13 @@ namespace study.Message
         {
             if (!base.IsPostBack)
             {
-                if (base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cABhAGcAZQA=")] != null)
+                if (base.Request.QueryString[Base.code("cABhAGcAZQA=")] != null)
                 {
-                    pageIndex = int.Parse(studyBLL.command.util.getRequestValue(BAT3Lp9jUUJ1.a.AGcE8stsp4("cABhAGcAZQA=")));
+                    pageIndex = int.Parse(studyBLL.command.util.getRequestValue(Base.code("cABhAGcAZQA=")));
                 }
-                if (base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBJAGQA")] != null)
+                if (base.Request.QueryString[Base.code("bQBJAGQA")] != null)
                 {
-                    this.DeleteMessage(int.Parse(studyBLL.command.util.getRequestValue(BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBJAGQA"))));
+                    this.DeleteMessage(int.Parse(studyBLL.command.util.getRequestValue(Base.code("bQBJAGQA"))));
                 }
                 this.BindMessages(UId, pageIndex, pageSize, ref recordCount);
             }
@@ -41,7 +41,7 @@ namespace study.Message
             this.strText = studyBLL.z_message.getMyMessageRecevie(userId, currentPage, size, ref total);
             if (total > size)
             {
-                this.pages.showPage(total, currentPage, size, BAT3Lp9jUUJ1.a.AGcE8stsp4("RABlAGYAYQB1AGwAdAAuAGEAcwBwAHgA"), "");
+                this.pages.showPage(total, currentPage, size, Base.code("RABlAGYAYQB1AGwAdAAuAGEAcwBwAHgA"), "");
             }
         }
 

@@ -5,7 +5,7 @@
 <head><meta charset="utf-8" /></head>
 <body>
 <form id="form1" runat="server">
-<p><a href="Default.aspx">收件箱</a> · <a href="<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBTAGUAbgBkAEIAbwB4AC4AYQBzAHAAeAA=") %>">发件箱</a> · <a href="mFellowView.aspx">好友邀请</a></p>
+<p><a href="Default.aspx">收件箱</a> · <a href="<%= studyWeb.SysCode.Base.code("bQBTAGUAbgBkAEIAbwB4AC4AYQBzAHAAeAA=") %>">发件箱</a> · <a href="mFellowView.aspx">好友邀请</a></p>
 <div><%= strText %></div>
 <div><study:Page ID="pages" runat="server" /></div>
 <input type="hidden" id="bgMsgs" runat="server" />

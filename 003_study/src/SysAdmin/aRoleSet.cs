@@ -3,6 +3,7 @@
 namespace study.SysAdmin {
     using System.Data;
     using System.Text;
+    using studyWeb.SysCode;
     
     
     public class aRoleSet : studyBLL.command.sysWeb {
@@ -26,35 +27,35 @@ namespace study.SysAdmin {
             string[] items;
             bool result;
             string[] pair;
-            if ((false == string.IsNullOrEmpty(this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA")]))) {
-                ridValue = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA")];
-                if (System.Text.RegularExpressions.Regex.IsMatch(ridValue, BAT3Lp9jUUJ1.a.AGcE8stsp4("XABkACsA"))) {
+            if ((false == string.IsNullOrEmpty(this.Request.QueryString[Base.code("cgBpAGQA")]))) {
+                ridValue = this.Request.QueryString[Base.code("cgBpAGQA")];
+                if (System.Text.RegularExpressions.Regex.IsMatch(ridValue, Base.code("XABkACsA"))) {
                     this.roleType = int.Parse(ridValue);
                 }
             }
             if ((this.roleType == 2)) {
-                this.pageTitle = BAT3Lp9jUUJ1.a.AGcE8stsp4("AYAIXkNnUJa+i5pb");
+                this.pageTitle = Base.code("AYAIXkNnUJa+i5pb");
             }
             if ((this.roleType == 3)) {
-                this.pageTitle = BAT3Lp9jUUJ1.a.AGcE8stsp4("oXsGdFhUQ2dQlr6Lmls=");
+                this.pageTitle = Base.code("oXsGdFhUQ2dQlr6Lmls=");
             }
             this.bgTitle.InnerText = this.pageTitle;
-            if ((false == string.IsNullOrEmpty(this.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")]))) {
-                if ((this.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")].ToString() == BAT3Lp9jUUJ1.a.AGcE8stsp4("cwBlAGwAZQBjAHQA"))) {
+            if ((false == string.IsNullOrEmpty(this.Request[Base.code("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")]))) {
+                if ((this.Request[Base.code("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")].ToString() == Base.code("cwBlAGwAZQBjAHQA"))) {
                     string menuIds = "";
                     menuTable = studyBLL.z_Role.getMenuList(this.roleType).Tables[0];
                     for (i = 0; (i < menuTable.Rows.Count); i = (i + 1)) {
                         menuIds = (menuIds 
-                                    + (menuTable.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBtAEkAZAA=")] 
-                                    + (BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA=") 
-                                    + (menuTable.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBJAGQA")] + BAT3Lp9jUUJ1.a.AGcE8stsp4("LAA=")))));
+                                    + (menuTable.Rows[i][Base.code("bQBtAEkAZAA=")] 
+                                    + (Base.code("fAA=") 
+                                    + (menuTable.Rows[i][Base.code("bQBJAGQA")] + Base.code("LAA=")))));
                     }
                     this.Response.Write(menuIds);
                     this.Response.Flush();
                     this.Response.End();
                 }
             }
-            checkValue = this.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("YwBoAGUAYwBrAFYAYQBsAA==")];
+            checkValue = this.Request[Base.code("YwBoAGUAYwBrAFYAYQBsAA==")];
             items = null;
             if ((false == string.IsNullOrEmpty(checkValue))) {
                 items = checkValue.Split(',');
@@ -92,20 +93,20 @@ namespace study.SysAdmin {
             StringBuilder html = new StringBuilder();
             DataTable menus = studyBLL.z_Role.getRolesMenus();
             for (int i = 0; (i < menus.Rows.Count); i = (i + 1)) {
-                html.Append(string.Concat(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADcALgAyACUAOwAnAD4A"), 
+                html.Append(string.Concat(Base.code("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADcALgAyACUAOwAnAD4A"), 
                                 (i + 1), 
-                                BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAZAA+AA==")));
-                html.Append(string.Concat(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADIANQAlADsAJwA+AA=="), 
-                                menus.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBtAFQAaQB0AGwAZQA=")], 
-                                BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAZAA+AA==")));
-                html.Append(string.Concat(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADIANQAlADsAJwA+AA=="), 
-                                menus.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBUAGkAdABsAGUA")], 
-                                BAT3Lp9jUUJ1.a.AGcE8stsp4("PAAvAGQAZAA+AA==")));
-                html.Append(string.Concat(BAT3Lp9jUUJ1.a.AGcE8stsp4("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADQAMQAuADkAJQA7ACcAPgA8AGkAbgBwAHUAdAAgAHQAeQBwAGUAPQAnAGMAaABlAGMAawBiAG8AeAAnACAAaQBkAD0AJwBjAGgAZQBjAGsAYgBvAHgAJwAgAHYAYQBsAHUAZQA9ACcA"), 
-                                menus.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBtAEkAZAA=")], 
-                                BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), 
-                                menus.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("bQBJAGQA")], 
-                                BAT3Lp9jUUJ1.a.AGcE8stsp4("JwA+ADwALwBkAGQAPgA=")));
+                                Base.code("PAAvAGQAZAA+AA==")));
+                html.Append(string.Concat(Base.code("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADIANQAlADsAJwA+AA=="), 
+                                menus.Rows[i][Base.code("bQBtAFQAaQB0AGwAZQA=")], 
+                                Base.code("PAAvAGQAZAA+AA==")));
+                html.Append(string.Concat(Base.code("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADIANQAlADsAJwA+AA=="), 
+                                menus.Rows[i][Base.code("bQBUAGkAdABsAGUA")], 
+                                Base.code("PAAvAGQAZAA+AA==")));
+                html.Append(string.Concat(Base.code("PABkAGQAIABzAHQAeQBsAGUAPQAnAHcAaQBkAHQAaAA6ADQAMQAuADkAJQA7ACcAPgA8AGkAbgBwAHUAdAAgAHQAeQBwAGUAPQAnAGMAaABlAGMAawBiAG8AeAAnACAAaQBkAD0AJwBjAGgAZQBjAGsAYgBvAHgAJwAgAHYAYQBsAHUAZQA9ACcA"), 
+                                menus.Rows[i][Base.code("bQBtAEkAZAA=")], 
+                                Base.code("fAA="), 
+                                menus.Rows[i][Base.code("bQBJAGQA")], 
+                                Base.code("JwA+ADwALwBkAGQAPgA=")));
             }
             return html;
         }

@@ -3,40 +3,41 @@
 namespace study.SysAdmin {
     using System;
     using System.IO;
+    using studyWeb.SysCode;
     
     
     public class isCreateDir : System.Web.UI.Page {
         
         protected void Page_Load(object sender, System.EventArgs e) {
-            if ((false == string.IsNullOrEmpty(this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dAB5AHAAZQA=")]))) {
-                if ((this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dAB5AHAAZQA=")].ToString() == BAT3Lp9jUUJ1.a.AGcE8stsp4("YwByAGUAYQB0AGUARABpAHIA"))) {
-                    string firstPath = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==")].ToString();
-                    string secondPath = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==")].ToString();
-                    if ((firstPath.EndsWith(BAT3Lp9jUUJ1.a.AGcE8stsp4("XAA=")) == false)) {
-                        firstPath = (firstPath + BAT3Lp9jUUJ1.a.AGcE8stsp4("XAA="));
+            if ((false == string.IsNullOrEmpty(this.Request.QueryString[Base.code("dAB5AHAAZQA=")]))) {
+                if ((this.Request.QueryString[Base.code("dAB5AHAAZQA=")].ToString() == Base.code("YwByAGUAYQB0AGUARABpAHIA"))) {
+                    string firstPath = this.Request.QueryString[Base.code("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==")].ToString();
+                    string secondPath = this.Request.QueryString[Base.code("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==")].ToString();
+                    if ((firstPath.EndsWith(Base.code("XAA=")) == false)) {
+                        firstPath = (firstPath + Base.code("XAA="));
                     }
-                    if ((secondPath.EndsWith(BAT3Lp9jUUJ1.a.AGcE8stsp4("XAA=")) == false)) {
-                        secondPath = (secondPath + BAT3Lp9jUUJ1.a.AGcE8stsp4("XAA="));
+                    if ((secondPath.EndsWith(Base.code("XAA=")) == false)) {
+                        secondPath = (secondPath + Base.code("XAA="));
                     }
                     if (((Directory.Exists(firstPath) == false) 
                                 && (Directory.Exists(secondPath) == false))) {
-                        this.Response.Write((BAT3Lp9jUUJ1.a.AGcE8stsp4("MQB8AA==") 
+                        this.Response.Write((Base.code("MQB8AA==") 
                                         + (System.Web.HttpUtility.HtmlEncode(firstPath) 
-                                        + (BAT3Lp9jUUJ1.a.AGcE8stsp4("LAA=") 
+                                        + (Base.code("LAA=") 
                                         + System.Web.HttpUtility.HtmlEncode(secondPath)))));
                         this.Response.Flush();
                         this.Response.End();
                     }
                     else {
                         if ((Directory.Exists(firstPath) == false)) {
-                            this.Response.Write((BAT3Lp9jUUJ1.a.AGcE8stsp4("MQB8AA==") 
+                            this.Response.Write((Base.code("MQB8AA==") 
                                             + System.Web.HttpUtility.HtmlEncode(firstPath)));
                             this.Response.Flush();
                             this.Response.End();
                         }
                         else {
                             if ((Directory.Exists(secondPath) == false)) {
-                                this.Response.Write((BAT3Lp9jUUJ1.a.AGcE8stsp4("MQB8AA==") 
+                                this.Response.Write((Base.code("MQB8AA==") 
                                                 + System.Web.HttpUtility.HtmlEncode(secondPath)));
                                 this.Response.Flush();
                                 this.Response.End();
@@ -44,9 +45,9 @@ namespace study.SysAdmin {
                         }
                     }
                 }
-                if ((this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dAB5AHAAZQA=")].ToString() == BAT3Lp9jUUJ1.a.AGcE8stsp4("YwByAGUAYQB0AGUA"))) {
-                    string firstPath = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBhAHIAUABhAHQAaAA=")].ToString();
-                    string secondPath = this.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("ZABvAGMAUABhAHQAaAA=")].ToString();
+                if ((this.Request.QueryString[Base.code("dAB5AHAAZQA=")].ToString() == Base.code("YwByAGUAYQB0AGUA"))) {
+                    string firstPath = this.Request.QueryString[Base.code("cgBhAHIAUABhAHQAaAA=")].ToString();
+                    string secondPath = this.Request.QueryString[Base.code("ZABvAGMAUABhAHQAaAA=")].ToString();
                     string root = Path.GetFullPath(this.Request.PhysicalApplicationPath);
                     if (((Directory.Exists(firstPath) == false) && Path.GetFullPath(firstPath.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(root, System.StringComparison.Ordinal))) {
                         Directory.CreateDirectory(firstPath);

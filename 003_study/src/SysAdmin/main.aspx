@@ -5,7 +5,7 @@
 <body>
 <h2><%= Page.Title %></h2>
 <ul>
-  <li>权限设定 <a href="aRoleSet.aspx?<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA") %>=1">1</a> · <a href="aRoleSet.aspx?<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA") %>=2">2</a> · <a href="aRoleSet.aspx?<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cgBpAGQA") %>=3">3</a></li>
+  <li>权限设定 <a href="aRoleSet.aspx?<%= studyWeb.SysCode.Base.code("cgBpAGQA") %>=1">1</a> · <a href="aRoleSet.aspx?<%= studyWeb.SysCode.Base.code("cgBpAGQA") %>=2">2</a> · <a href="aRoleSet.aspx?<%= studyWeb.SysCode.Base.code("cgBpAGQA") %>=3">3</a></li>
   <li><a href="aSysRegis.aspx">注册</a></li>
 </ul>
 </body>

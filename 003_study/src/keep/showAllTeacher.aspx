@@ -13,9 +13,9 @@ function save() {
     if (!chosen) return;
     var v = chosen.value.split('|');
     var xhr = new XMLHttpRequest();
-    xhr.open('GET', location.pathname + '?<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("dAB5AHAAZQA=") %>=<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("YQBkAGQA") %>'
-        + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cwB0AHUAVQBpAGQA") %>=' + v[0] + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("cwB0AHUATgBhAG0AZQA=") %>=' + encodeURIComponent(v[1])
-        + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("dABVAGkAZAA=") %>=' + v[2] + '&<%= BAT3Lp9jUUJ1.a.AGcE8stsp4("dABOAGEAbQBlAA==") %>=' + encodeURIComponent(v[3]));
+    xhr.open('GET', location.pathname + '?<%= studyWeb.SysCode.Base.code("dAB5AHAAZQA=") %>=<%= studyWeb.SysCode.Base.code("YQBkAGQA") %>'
+        + '&<%= studyWeb.SysCode.Base.code("cwB0AHUAVQBpAGQA") %>=' + v[0] + '&<%= studyWeb.SysCode.Base.code("cwB0AHUATgBhAG0AZQA=") %>=' + encodeURIComponent(v[1])
+        + '&<%= studyWeb.SysCode.Base.code("dABVAGkAZAA=") %>=' + v[2] + '&<%= studyWeb.SysCode.Base.code("dABOAGEAbQBlAA==") %>=' + encodeURIComponent(v[3]));
     xhr.onload = function () { alert(xhr.responseText.indexOf('True') == 0 ? '保存成功' : '保存失败'); };
     xhr.send();
 }

@@ -1,6 +1,6 @@
 namespace study.keep
 {
-    using BAT3Lp9jUUJ1;
+    using studyWeb.SysCode;
     using studyBLL.command;
     using studyBLL;
     using System;
@@ -21,16 +21,16 @@ namespace study.keep
             string checkedAttr = "";
             for (int i = 0; i < allTeaRec.Rows.Count; i++)
             {
-                if (int.Parse(allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBJAGQA")].ToString()) == teacherId)
+                if (int.Parse(allTeaRec.Rows[i][Base.code("dQBJAGQA")].ToString()) == teacherId)
                 {
-                    checkedAttr = BAT3Lp9jUUJ1.a.AGcE8stsp4("IABjAGgAZQBjAGsAZQBkAD0AJwBjAGgAZQBjAGsAZQBkACcA");
+                    checkedAttr = Base.code("IABjAGgAZQBjAGsAZQBkAD0AJwBjAGgAZQBjAGsAZQBkACcA");
                 }
                 else
                 {
                     checkedAttr = "";
                 }
                 builder.Append(string.Concat(new object[] {
-                    BAT3Lp9jUUJ1.a.AGcE8stsp4("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AJwByAGEAZABpAG8AJwA="), checkedAttr, BAT3Lp9jUUJ1.a.AGcE8stsp4("IABuAGEAbQBlAD0AJwB0AGUAYQBjAGgAZQByACcAIAB2AGEAbAB1AGUAPQAnAA=="), studentId, BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), HttpUtility.HtmlEncode(studentName), BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBpAGQA")], BAT3Lp9jUUJ1.a.AGcE8stsp4("fAA="), HttpUtility.HtmlEncode(allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBSAGUAYQBsAE4AYQBtAGUA")].ToString()), BAT3Lp9jUUJ1.a.AGcE8stsp4("JwAvAD4AIAA="), HttpUtility.HtmlEncode(allTeaRec.Rows[i][BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBSAGUAYQBsAE4AYQBtAGUA")].ToString()), BAT3Lp9jUUJ1.a.AGcE8stsp4("PABiAHIALwA+AA==")
+                    Base.code("PABpAG4AcAB1AHQAIAB0AHkAcABlAD0AJwByAGEAZABpAG8AJwA="), checkedAttr, Base.code("IABuAGEAbQBlAD0AJwB0AGUAYQBjAGgAZQByACcAIAB2AGEAbAB1AGUAPQAnAA=="), studentId, Base.code("fAA="), HttpUtility.HtmlEncode(studentName), Base.code("fAA="), allTeaRec.Rows[i][Base.code("dQBpAGQA")], Base.code("fAA="), HttpUtility.HtmlEncode(allTeaRec.Rows[i][Base.code("dQBSAGUAYQBsAE4AYQBtAGUA")].ToString()), Base.code("JwAvAD4AIAA="), HttpUtility.HtmlEncode(allTeaRec.Rows[i][Base.code("dQBSAGUAYQBsAE4AYQBtAGUA")].ToString()), Base.code("PABiAHIALwA+AA==")
                 }));
             }
             return builder;
@@ -38,31 +38,31 @@ namespace study.keep
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!string.IsNullOrEmpty(base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBpAGQA")]) && !string.IsNullOrEmpty(base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBSAE4AYQBtAGUA")]))
+            if (!string.IsNullOrEmpty(base.Request.QueryString[Base.code("dQBpAGQA")]) && !string.IsNullOrEmpty(base.Request.QueryString[Base.code("dQBSAE4AYQBtAGUA")]))
             {
-                string studentIdText = base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBpAGQA")];
-                if (Regex.IsMatch(studentIdText, BAT3Lp9jUUJ1.a.AGcE8stsp4("XABkACsA")))
+                string studentIdText = base.Request.QueryString[Base.code("dQBpAGQA")];
+                if (Regex.IsMatch(studentIdText, Base.code("XABkACsA")))
                 {
                     studentId = int.Parse(studentIdText);
                 }
-                studentName = base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQBSAE4AYQBtAGUA")];
+                studentName = base.Request.QueryString[Base.code("dQBSAE4AYQBtAGUA")];
             }
-            if (!string.IsNullOrEmpty(base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQB0AEkAZAA=")]))
+            if (!string.IsNullOrEmpty(base.Request.QueryString[Base.code("dQB0AEkAZAA=")]))
             {
-                string teacherIdText = base.Request.QueryString[BAT3Lp9jUUJ1.a.AGcE8stsp4("dQB0AEkAZAA=")];
-                if (Regex.IsMatch(teacherIdText, BAT3Lp9jUUJ1.a.AGcE8stsp4("XABkACsA")))
+                string teacherIdText = base.Request.QueryString[Base.code("dQB0AEkAZAA=")];
+                if (Regex.IsMatch(teacherIdText, Base.code("XABkACsA")))
                 {
                     teacherId = int.Parse(teacherIdText);
                 }
             }
             builder = this.BuildTeacherList(UserCompanyId);
-            if (!string.IsNullOrEmpty(base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dAB5AHAAZQA=")]) && (base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dAB5AHAAZQA=")] == BAT3Lp9jUUJ1.a.AGcE8stsp4("YQBkAGQA")) && !string.IsNullOrEmpty(base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("cwB0AHUAVQBpAGQA")]) && !string.IsNullOrEmpty(base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("cwB0AHUATgBhAG0AZQA=")]) && !string.IsNullOrEmpty(base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dABVAGkAZAA=")]) && !string.IsNullOrEmpty(base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dABOAGEAbQBlAA==")]))
+            if (!string.IsNullOrEmpty(base.Request[Base.code("dAB5AHAAZQA=")]) && (base.Request[Base.code("dAB5AHAAZQA=")] == Base.code("YQBkAGQA")) && !string.IsNullOrEmpty(base.Request[Base.code("cwB0AHUAVQBpAGQA")]) && !string.IsNullOrEmpty(base.Request[Base.code("cwB0AHUATgBhAG0AZQA=")]) && !string.IsNullOrEmpty(base.Request[Base.code("dABVAGkAZAA=")]) && !string.IsNullOrEmpty(base.Request[Base.code("dABOAGEAbQBlAA==")]))
             {
-                string stuUid = base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("cwB0AHUAVQBpAGQA")];
-                string stuName = base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("cwB0AHUATgBhAG0AZQA=")];
-                string tUid = base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dABVAGkAZAA=")];
-                string tName = base.Request[BAT3Lp9jUUJ1.a.AGcE8stsp4("dABOAGEAbQBlAA==")];
-                if (Regex.IsMatch(stuUid, BAT3Lp9jUUJ1.a.AGcE8stsp4("XABkAA==")) && Regex.IsMatch(tUid, BAT3Lp9jUUJ1.a.AGcE8stsp4("XABkACsA")))
+                string stuUid = base.Request[Base.code("cwB0AHUAVQBpAGQA")];
+                string stuName = base.Request[Base.code("cwB0AHUATgBhAG0AZQA=")];
+                string tUid = base.Request[Base.code("dABVAGkAZAA=")];
+                string tName = base.Request[Base.code("dABOAGEAbQBlAA==")];
+                if (Regex.IsMatch(stuUid, Base.code("XABkAA==")) && Regex.IsMatch(tUid, Base.code("XABkACsA")))
                 {
                     bool success = false;
                     if (z_student_teacher.IsSameRec(int.Parse(stuUid)))

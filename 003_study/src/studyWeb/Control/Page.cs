@@ -1,5 +1,6 @@
 using System.Text;
 using System.Web.UI.WebControls;
+using studyWeb.SysCode;
 
 namespace studyWeb.Control
 {
@@ -19,7 +20,7 @@ namespace studyWeb.Control
                 }
                 else
                 {
-                    html.Append("<a href='" + url + "?" + BAT3Lp9jUUJ1.a.AGcE8stsp4("cABhAGcAZQA=") + "=" + i + extra + "'>" + (i + 1) + "</a> ");
+                    html.Append("<a href='" + url + "?" + Base.code("cABhAGcAZQA=") + "=" + i + extra + "'>" + (i + 1) + "</a> ");
                 }
             }
             this.Text = html.ToString();

@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using BAT3Lp9jUUJ1;
+using studyWeb.SysCode;
 
 namespace studyWeb.SysAdmin
 {
@@ -24,7 +24,7 @@ namespace studyWeb.SysAdmin
         {
             // Response.Redirect with one argument ends the response by aborting the thread, so no
             // later page stage runs.
-            this.Response.Redirect(a.AGcE8stsp4("TABvAGcAaQBuAC4AYQBzAHAAeAA="));
+            this.Response.Redirect(Base.code("TABvAGcAaQBuAC4AYQBzAHAAeAA="));
         }
     }
 }

@@ -1,7 +1,7 @@
 namespace studyWeb.SysCode
 {
     /// <summary>
-    /// The friend pages' name for the string decoder of studyCache, CacheProtection.ProtectionRuntime.DecodeString.
+    /// The pages' name for the string decoder of studyCache, CacheProtection.ProtectionRuntime.DecodeString.
     /// </summary>
     public class Base
     {
