@@ -16,7 +16,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getExamClass);
+                string objId = nameof(getExamClass);
                 DataTable objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -48,7 +48,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getAll);
+                string objId = nameof(getAll);
                 DataTable objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -78,7 +78,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getAllCType) + userId.ToString();
+                string objId = nameof(getAllCType) + userId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -267,17 +267,17 @@ namespace studyCache
             try
             {
                 string objId = CacheProtection.ProtectionRuntime.DecodeString("YwBDAG8AbQBtAEMAbwB1AG4AdAA=") + companyId.ToString() + "_" + uId.ToString();
-                int objDS = 0;
+                int count = 0;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
-                    objDS = studyDAL.z_course.getCourseRecommendCount(companyId,uId);
-                    HttpContext.Current.Cache.Insert(objId, objDS, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
+                    count = studyDAL.z_course.getCourseRecommendCount(companyId,uId);
+                    HttpContext.Current.Cache.Insert(objId, count, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
                 }
                 else
                 {
-                    objDS = (int)HttpContext.Current.Cache[objId];
+                    count = (int)HttpContext.Current.Cache[objId];
                 }
-                return objDS;
+                return count;
             }
             catch (Exception ex)
             { throw new Exception(ex.Message); }
@@ -290,7 +290,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getNewCourse) + uId.ToString();
+                string objId = nameof(getNewCourse) + uId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -330,7 +330,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getFriend) + uId.ToString() + "_" + roleId.ToString();
+                string objId = nameof(getFriend) + uId.ToString() + "_" + roleId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -441,7 +441,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getUserInfo) + uId.ToString();
+                string objId = nameof(getUserInfo) + uId.ToString();
                 DataSet objDS = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
@@ -502,17 +502,17 @@ namespace studyCache
             try
             {
                 string objId = CacheProtection.ProtectionRuntime.DecodeString("YwBNAGUAcwBzAEMAbwB1AG4AdAA=") + uId.ToString();
-                int objDS = 0;
+                int count = 0;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
-                    objDS = studyDAL.z_message.getMessageNew( uId);
-                    HttpContext.Current.Cache.Insert(objId, objDS, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
+                    count = studyDAL.z_message.getMessageNew( uId);
+                    HttpContext.Current.Cache.Insert(objId, count, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
                 }
                 else
                 {
-                    objDS = (int)HttpContext.Current.Cache[objId];
+                    count = (int)HttpContext.Current.Cache[objId];
                 }
-                return objDS;
+                return count;
             }
             catch (Exception ex)
             { throw new Exception(ex.Message); }
@@ -525,17 +525,17 @@ namespace studyCache
             try
             {
                 string objId = CacheProtection.ProtectionRuntime.DecodeString("YwBGAGUAbABsAG8AdwBDAG8AdQBuAHQA") + uId.ToString();
-                int objDS = 0;
+                int count = 0;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
-                    objDS = studyDAL.z_message.getFellowCount(uId);
-                    HttpContext.Current.Cache.Insert(objId, objDS, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
+                    count = studyDAL.z_message.getFellowCount(uId);
+                    HttpContext.Current.Cache.Insert(objId, count, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.FromMinutes(10));
                 }
                 else
                 {
-                    objDS = (int)HttpContext.Current.Cache[objId];
+                    count = (int)HttpContext.Current.Cache[objId];
                 }
-                return objDS;
+                return count;
             }
             catch (Exception ex)
             { throw new Exception(ex.Message); }
@@ -554,7 +554,7 @@ namespace studyCache
         {
             try
             {
-                string objId = CacheProtection.ProtectionRuntime.DecodeString("") + nameof(getUserInfoByUid) + uId.ToString();
+                string objId = nameof(getUserInfoByUid) + uId.ToString();
                 DataSet objDs = null;
                 if (HttpContext.Current.Cache[objId] == null)
                 {
