@@ -8,8 +8,6 @@ namespace study.SysAdmin {
     
     public class aStudentRegister : studyBLL.command.pageWeb {
         
-        private const string defaultKey = "YOUR_KEY_HERE";
-        
         private static int studentRole;
         
         private string submitText = "确定";
@@ -135,7 +133,7 @@ namespace study.SysAdmin {
                 }
             }
             else {
-                int allowed = studyBLL.z_userinfo.checkRegisterCount(this.UserCompanyId, 1);
+                int allowed = studyBLL.z_userinfo.checkRegisterCount(this.UserCompanyId, aStudentRegister.studentRole);
                 if ((allowed == 1)) {
                     if (studyBLL.z_userinfo.Insert(aStudentRegister.studentRole, userName, password, realName, sex, age, phone, "", this.UserCompanyId, sectionId, sectionName, now)) {
                         this.bgMsgs.Value = Base.code("6GyMURBin1IB/w==");

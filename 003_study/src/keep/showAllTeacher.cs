@@ -69,7 +69,7 @@ namespace study.keep
                     {
                         if (z_student_teacher.DeleteRec(int.Parse(stuUid)))
                         {
-                            success = success = z_student_teacher.Add(int.Parse(stuUid), stuName, int.Parse(tUid), tName);
+                            success = z_student_teacher.Add(int.Parse(stuUid), stuName, int.Parse(tUid), tName);
                         }
                     }
                     else
@@ -78,7 +78,7 @@ namespace study.keep
                     }
                     if (success)
                     {
-                        base.Response.Write((object)success);
+                        base.Response.Write(success);
                         base.Response.Flush();
                         base.Response.End();
                     }
