@@ -6,7 +6,6 @@ namespace study.Message
     using studyWeb.Control;
     using System;
     using System.Data;
-    using System.Runtime.CompilerServices;
     using System.Text;
     using System.Web;
     using System.Web.UI;
@@ -14,7 +13,6 @@ namespace study.Message
 
     public class mFellowView : pageWeb
     {
-        // Methods
         private void BindFriendInvites(int userId)
         {
             DataSet friendInviteInfo = z_friend.getFriendInviteInfo(userId);
@@ -52,7 +50,6 @@ namespace study.Message
             }
         }
 
-        // Fields
         protected HtmlInputHidden bgMsgs;
         protected HtmlForm form1;
         protected studyWeb.Control.Page pages;

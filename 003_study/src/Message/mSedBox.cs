@@ -5,13 +5,11 @@ namespace study.Message
     using studyBLL;
     using studyWeb.Control;
     using System;
-    using System.Runtime.CompilerServices;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
 
     public class mSedBox : pageWeb
     {
-        // Methods
         private void DeleteMessage(int messageId)
         {
             if (z_message.deleSendMess(messageId, UId) > 0)
@@ -45,7 +43,6 @@ namespace study.Message
             }
         }
 
-        // Fields
         protected HtmlInputHidden bgMsgs;
         protected HtmlForm form1;
         protected studyWeb.Control.Page pages;

@@ -1,5 +1,3 @@
-#undef DEBUG
-#undef TRACE
 namespace study.SysAdmin {
     using System;
     

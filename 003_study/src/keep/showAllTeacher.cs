@@ -5,7 +5,6 @@ namespace study.keep
     using studyBLL;
     using System;
     using System.Data;
-    using System.Runtime.CompilerServices;
     using System.Text;
     using System.Text.RegularExpressions;
     using System.Web;
@@ -13,7 +12,6 @@ namespace study.keep
 
     public class showAllTeacher : pageWeb
     {
-        // Methods
         private StringBuilder BuildTeacherList(int companyId)
         {
             StringBuilder builder = new StringBuilder();
@@ -86,7 +84,6 @@ namespace study.keep
             }
         }
 
-        // Fields
         protected HtmlForm form1;
         private int studentId;
         private int teacherId;
