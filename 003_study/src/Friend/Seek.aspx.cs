@@ -33,8 +33,8 @@ namespace study.Friend
         {
             DataSet ds = null;
             StringBuilder sb = new StringBuilder();
-            string strName = util.protectString(bgName.Value.ToString());
-            string strAccount = util.protectString(bgAccount.Value.ToString());
+            string strName = util.protectString(bgName.Value);
+            string strAccount = util.protectString(bgAccount.Value);
             if (!string.IsNullOrEmpty(strName))
             {
                 ds = z_friend.getUserByName(strName);

@@ -110,7 +110,7 @@ namespace study.Friend
         }
         protected void Button1_Click(object sender, EventArgs e)
         {
-            string type = strType.Text.ToString();
+            string type = strType.Text;
             if (type.Equals(""))
             {
                 Label1.Text = Base.code("BlLEfg1U8HkNTv2AOk56eg==");

@@ -39,7 +39,7 @@ namespace study.SysAdmin {
             }
             this.bgTitle.InnerText = this.pageTitle;
             if ((false == string.IsNullOrEmpty(this.Request[Base.code("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")]))) {
-                if ((this.Request[Base.code("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")].ToString() == Base.code("cwBlAGwAZQBjAHQA"))) {
+                if ((this.Request[Base.code("dQBwAGQAYQB0AGUAVAB5AHAAZQA=")] == Base.code("cwBlAGwAZQBjAHQA"))) {
                     string menuIds = "";
                     menuTable = studyBLL.z_Role.getMenuList(this.roleType).Tables[0];
                     for (i = 0; (i < menuTable.Rows.Count); i = (i + 1)) {

@@ -54,9 +54,9 @@ namespace study.SysAdmin {
             }
             this.BindSections(this.UserCompanyId);
             if ((this.Request.QueryString[Base.code("dQBpAGQA")] != null)) {
-                int userId = int.Parse(this.Request.QueryString[Base.code("dQBpAGQA")].ToString().Trim());
+                int userId = int.Parse(this.Request.QueryString[Base.code("dQBpAGQA")].Trim());
                 this.submitText = Base.code("7k85ZQ==");
-                if ((this.sumit.Value.ToString() == Base.code("7k85ZQ=="))) {
+                if ((this.sumit.Value == Base.code("7k85ZQ=="))) {
                     return;
                 }
                 this.LoadStudent(userId);
@@ -104,12 +104,12 @@ namespace study.SysAdmin {
         }
         
         protected void sumit_ServerClick(object sender, System.EventArgs e) {
-            string userName = this.uName.Value.ToString().Trim();
-            string password = this.stuPwd.Value.ToString().Trim();
+            string userName = this.uName.Value.Trim();
+            string password = this.stuPwd.Value.Trim();
             password = util.MD5Encrypt(password, pageWeb.SystemKeys);
-            string realName = this.stuRealName.Value.ToString().Trim();
-            int sectionId = util.toInt(this.DropDownList1.SelectedValue.ToString());
-            string sectionName = this.DropDownList1.SelectedItem.Text.ToString();
+            string realName = this.stuRealName.Value.Trim();
+            int sectionId = util.toInt(this.DropDownList1.SelectedValue);
+            string sectionName = this.DropDownList1.SelectedItem.Text;
             string sex = "";
             if ((this.woman.Checked == true)) {
                 sex = Base.code("c1k=");
@@ -117,12 +117,12 @@ namespace study.SysAdmin {
             if ((this.man.Checked == true)) {
                 sex = Base.code("N3U=");
             }
-            string age = this.stuAge.Value.ToString().Trim();
-            string phone = this.stuPhone.Value.ToString().Trim();
+            string age = this.stuAge.Value.Trim();
+            string phone = this.stuPhone.Value.Trim();
             string now = System.DateTime.Now.ToString(Base.code("eQB5AHkAeQAtAE0ATQAtAGQAZAAgAEgASAA6AG0AbQA6AHMAcwA="));
             if ((this.submitText.Equals(Base.code("7k85ZQ==")) == true)) {
-                int userId = int.Parse(this.Request.QueryString[Base.code("dQBpAGQA")].ToString().Trim());
-                if ((this.stuPwd.Value.ToString().Trim() == "")) {
+                int userId = int.Parse(this.Request.QueryString[Base.code("dQBpAGQA")].Trim());
+                if ((this.stuPwd.Value.Trim() == "")) {
                     password = studyBLL.z_userinfo.GetRec(userId).Rows[0][Base.code("dQBQAHcAZAA=")].ToString();
                 }
                 int updated = studyBLL.z_userinfo.updateUserInfo(userName, password, realName, sex, age, phone, userId, sectionId, sectionName);

@@ -8,9 +8,9 @@ namespace study.SysAdmin {
         
         protected void Page_Load(object sender, System.EventArgs e) {
             if ((false == string.IsNullOrEmpty(this.Request.QueryString[Base.code("dAB5AHAAZQA=")]))) {
-                if ((this.Request.QueryString[Base.code("dAB5AHAAZQA=")].ToString() == Base.code("YwByAGUAYQB0AGUARABpAHIA"))) {
-                    string firstPath = this.Request.QueryString[Base.code("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==")].ToString();
-                    string secondPath = this.Request.QueryString[Base.code("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==")].ToString();
+                if ((this.Request.QueryString[Base.code("dAB5AHAAZQA=")] == Base.code("YwByAGUAYQB0AGUARABpAHIA"))) {
+                    string firstPath = this.Request.QueryString[Base.code("ZgBpAGwAZQBSAGEAcgBQAGEAdABoAA==")];
+                    string secondPath = this.Request.QueryString[Base.code("ZgBpAGwAZQBEAG8AYwBQAGEAdABoAA==")];
                     if ((firstPath.EndsWith(Base.code("XAA=")) == false)) {
                         firstPath = (firstPath + Base.code("XAA="));
                     }
@@ -43,9 +43,9 @@ namespace study.SysAdmin {
                         }
                     }
                 }
-                if ((this.Request.QueryString[Base.code("dAB5AHAAZQA=")].ToString() == Base.code("YwByAGUAYQB0AGUA"))) {
-                    string firstPath = this.Request.QueryString[Base.code("cgBhAHIAUABhAHQAaAA=")].ToString();
-                    string secondPath = this.Request.QueryString[Base.code("ZABvAGMAUABhAHQAaAA=")].ToString();
+                if ((this.Request.QueryString[Base.code("dAB5AHAAZQA=")] == Base.code("YwByAGUAYQB0AGUA"))) {
+                    string firstPath = this.Request.QueryString[Base.code("cgBhAHIAUABhAHQAaAA=")];
+                    string secondPath = this.Request.QueryString[Base.code("ZABvAGMAUABhAHQAaAA=")];
                     string root = Path.GetFullPath(this.Request.PhysicalApplicationPath);
                     if (((Directory.Exists(firstPath) == false) && Path.GetFullPath(firstPath.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(root, System.StringComparison.Ordinal))) {
                         Directory.CreateDirectory(firstPath);
