@@ -1,4 +1,5 @@
 <%@ Page Language="C#" Inherits="study.SysAdmin.aRoleSet" %>
+<%@ Import Namespace="studyWeb.SysCode" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /></head>
@@ -9,7 +10,7 @@
 <input type="button" value="保存" onclick="save()" />
 </form>
 <script type="text/javascript">
-var page = location.pathname + '?<%= studyWeb.SysCode.Base.code("cgBpAGQA") %>=' + (new URLSearchParams(location.search).get('<%= studyWeb.SysCode.Base.code("cgBpAGQA") %>') || '');
+var page = location.pathname + '?<%= Base.code("cgBpAGQA") %>=' + (new URLSearchParams(location.search).get('<%= Base.code("cgBpAGQA") %>') || '');
 function boxes() { return document.querySelectorAll('input[type=checkbox]'); }
 function send(method, url, body, done) {
     var xhr = new XMLHttpRequest();
@@ -19,14 +20,14 @@ function send(method, url, body, done) {
     xhr.send(body);
 }
 // the ticks saved for the role
-send('GET', page + '&<%= studyWeb.SysCode.Base.code("dQBwAGQAYQB0AGUAVAB5AHAAZQA=") %>=<%= studyWeb.SysCode.Base.code("cwBlAGwAZQBjAHQA") %>', null, function (text) {
+send('GET', page + '&<%= Base.code("dQBwAGQAYQB0AGUAVAB5AHAAZQA=") %>=<%= Base.code("cwBlAGwAZQBjAHQA") %>', null, function (text) {
     var saved = text.split(',');
     boxes().forEach(function (box) { box.checked = saved.indexOf(box.value) >= 0; });
 });
 function save() {
     var ticked = [];
     boxes().forEach(function (box) { if (box.checked) ticked.push(box.value); });
-    send('POST', page, '<%= studyWeb.SysCode.Base.code("YwBoAGUAYwBrAFYAYQBsAA==") %>=' + encodeURIComponent(ticked.join(',')), function (text) {
+    send('POST', page, '<%= Base.code("YwBoAGUAYwBrAFYAYQBsAA==") %>=' + encodeURIComponent(ticked.join(',')), function (text) {
         alert(text.indexOf('True') == 0 ? '保存成功' : '保存失败');
     });
 }

@@ -1,4 +1,5 @@
 <%@ Page Language="C#" Inherits="study.keep.showAllTeacher" %>
+<%@ Import Namespace="studyWeb.SysCode" %>
 <!DOCTYPE html>
 <html>
 <head><meta charset="utf-8" /></head>
@@ -13,9 +14,9 @@ function save() {
     if (!chosen) return;
     var v = chosen.value.split('|');
     var xhr = new XMLHttpRequest();
-    xhr.open('GET', location.pathname + '?<%= studyWeb.SysCode.Base.code("dAB5AHAAZQA=") %>=<%= studyWeb.SysCode.Base.code("YQBkAGQA") %>'
-        + '&<%= studyWeb.SysCode.Base.code("cwB0AHUAVQBpAGQA") %>=' + v[0] + '&<%= studyWeb.SysCode.Base.code("cwB0AHUATgBhAG0AZQA=") %>=' + encodeURIComponent(v[1])
-        + '&<%= studyWeb.SysCode.Base.code("dABVAGkAZAA=") %>=' + v[2] + '&<%= studyWeb.SysCode.Base.code("dABOAGEAbQBlAA==") %>=' + encodeURIComponent(v[3]));
+    xhr.open('GET', location.pathname + '?<%= Base.code("dAB5AHAAZQA=") %>=<%= Base.code("YQBkAGQA") %>'
+        + '&<%= Base.code("cwB0AHUAVQBpAGQA") %>=' + v[0] + '&<%= Base.code("cwB0AHUATgBhAG0AZQA=") %>=' + encodeURIComponent(v[1])
+        + '&<%= Base.code("dABVAGkAZAA=") %>=' + v[2] + '&<%= Base.code("dABOAGEAbQBlAA==") %>=' + encodeURIComponent(v[3]));
     xhr.onload = function () { alert(xhr.responseText.indexOf('True') == 0 ? '保存成功' : '保存失败'); };
     xhr.send();
 }
