@@ -46,15 +46,19 @@ namespace study.SysAdmin {
                 if ((this.Request.QueryString[Base.code("dAB5AHAAZQA=")] == Base.code("YwByAGUAYQB0AGUA"))) {
                     string firstPath = this.Request.QueryString[Base.code("cgBhAHIAUABhAHQAaAA=")];
                     string secondPath = this.Request.QueryString[Base.code("ZABvAGMAUABhAHQAaAA=")];
-                    string root = Path.GetFullPath(this.Request.PhysicalApplicationPath);
-                    if (((Directory.Exists(firstPath) == false) && Path.GetFullPath(firstPath.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(root, System.StringComparison.Ordinal))) {
+                    if (((Directory.Exists(firstPath) == false) && this.InSite(firstPath))) {
                         Directory.CreateDirectory(firstPath);
                     }
-                    if (((Directory.Exists(secondPath) == false) && Path.GetFullPath(secondPath.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(root, System.StringComparison.Ordinal))) {
+                    if (((Directory.Exists(secondPath) == false) && this.InSite(secondPath))) {
                         Directory.CreateDirectory(secondPath);
                     }
                 }
             }
+        }
+        
+        private bool InSite(string path) {
+            string root = Path.GetFullPath(this.Request.PhysicalApplicationPath);
+            return Path.GetFullPath(path.Replace('\\', Path.DirectorySeparatorChar)).StartsWith(root, System.StringComparison.Ordinal);
         }
     }
 }
